@@ -1,0 +1,47 @@
+using System;
+using System.Threading.Tasks;
+using Welletec.Pilot.Server.Api;
+using ServerApiFactory.Contracts;
+using Spectre.Console;
+
+
+internal class Program
+{
+    static async Task Main(string[] args)
+    {
+        // REST API client
+        var proxy = new HttpPilotClient("https://pilot.example:5546/rest");
+        proxy.Login("TEST", "password");
+
+        // The callback object receives messages the server pushes while this connection stays
+        // open.
+        var customServerContract = ConnectionFactory.GetClient<ICustomServerContract>(proxy, new CustomServerCallback());
+
+        var table = new Table();
+        table.AddColumn("Time");
+        table.AddColumn("Name");
+        table.AddColumn("Body");
+
+        // new() passes the parameter type's default value, which is meant to fetch the whole
+        // message history.
+        var messages = await customServerContract.GetMessagesAfterDate(new());
+        messages.ForEach(message => table.AddRow(message.Timestamp.ToString(), message.ReceiverName, message.Body));
+
+        // The live view renders once and returns after 100 ms; Main then ends, so pushed notices
+        // stop arriving.
+        await AnsiConsole.Live(table)
+            .StartAsync(async ctx =>
+            {
+                ctx.Refresh();
+                await Task.Delay(100);
+            });
+    }
+}
+
+class CustomServerCallback : ICustomServerCallback
+{
+    public void OnMessageAdded(Message message)
+    {
+        Console.WriteLine($"[CALLBACK] New chat message from {message.ReceiverName}: {message.Body}");
+    }
+}

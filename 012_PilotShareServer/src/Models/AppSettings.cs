@@ -1,0 +1,7 @@
+namespace PilotShare.Server.Models
+{
+    public class AppSettings
+    {
+        public string CacheDirectory { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace PilotShare.Server.Models
+{
+    public interface IFileLoader
+    {
+        byte[] Download(Guid fileId, long size);
+    }
+}
