@@ -150,7 +150,7 @@ namespace Welletec.Pilot.Bim.SDK.ModelStorageSample
                 : $"No {header.ToLower()}");
             foreach (var element in elements)
             {
-                elementsString.Append($"Element id: {element.Id}, model part id: {element.Id.ModelPartId}, name: {element.Name}, type: {element.Type}\n");
+                elementsString.Append($"Element id: {element.Id.ElementId}, model part id: {element.Id.ModelPartId}, name: {element.Name}, type: {element.Type}\n");
             }
 
             return elementsString.ToString();
