@@ -5,7 +5,7 @@ namespace PilotShare.Server.Models
 {
     public class DirectoryProvider
     {
-        public static string CurrentDirectory { get => Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName); }
+        public static string CurrentDirectory { get => Path.GetDirectoryName(System.AppContext.BaseDirectory); }
 
         public static string GetTempDirectory()
         {

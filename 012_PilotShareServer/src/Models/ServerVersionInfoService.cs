@@ -5,6 +5,10 @@ namespace PilotShare.Server.Models
 {
     public class ServerVersionInfoService : IServerVersionInfoService
     {
+        public ServerVersionInfoService(HttpClient httpClient)
+        {
+        }
+
         public string PilotServerVersion
         {
             get { return "3.0.2.1014"; }

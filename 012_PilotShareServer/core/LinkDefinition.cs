@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using System.Xml.Serialization;
+
+namespace PilotShare.Core
+{
+    /// <summary>
+    /// What a shared link gives: the versions of the files shared, their common name, who shared
+    /// them and whether the link asks for a password. Kept as XML in the link's definition file.
+    /// </summary>
+    public class LinkDefinition
+    {
+        public string ShareFile { get; set; }
+
+        public string SharedBy { get; set; }
+
+        public bool PasswordProtected { get; set; }
+
+        public List<VersionFile> VersionFiles { get; set; } = new List<VersionFile>();
+
+        public static Task<LinkDefinition> DeserializeAsync(byte[] bytes)
+        {
+            using (var stream = new MemoryStream(bytes))
+            {
+                return Task.FromResult((LinkDefinition) new XmlSerializer(typeof(LinkDefinition)).Deserialize(stream));
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace PilotShare.Core
+{
+    /// <summary>
+    /// The texts of the share server's pages, in Localize.resx.
+    /// </summary>
+    public class Localize
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the server API's data class DChangesetData, named by the API's signatures.
+namespace Welletec.Pilot.DataClasses
+{
+    public class DChangesetData
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the server API's data class of an object of the database.
+using System.Collections.Generic;
+
+namespace Welletec.Pilot.DataClasses
+{
+    public class DObject
+    {
+        /// <summary>The files of the object's actual file snapshot.</summary>
+        public List<DFile> Files { get; set; } = new List<DFile>();
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the server API's data class DOrganisationUnit, named by the API's signatures.
+namespace Welletec.Pilot.DataClasses
+{
+    public class DOrganisationUnit
+    {
+    }
+}
