@@ -1,3 +1,4 @@
+using System;
 using ProtoBuf;
 
 namespace ServerApiFactory.Contracts
@@ -14,5 +15,11 @@ namespace ServerApiFactory.Contracts
 
         [ProtoMember(2)]
         public string Text { get; set; }
+
+        /// <summary>
+        /// Set by the server when the message is added.
+        /// </summary>
+        [ProtoMember(3)]
+        public DateTime Timestamp { get; set; }
     }
 }

@@ -25,6 +25,8 @@ namespace Welletec.Pilot.StandIn
         /// <summary>File bodies by file id: plain text, or "base64:" and the bytes in base 64.</summary>
         public Dictionary<Guid, string> FileBodies { get; set; } = new Dictionary<Guid, string>();
         public List<DbChat> Chats { get; set; } = new List<DbChat>();
+        /// <summary>The registered URL handlers: callback URL by handler name.</summary>
+        public Dictionary<string, Uri> UrlHandlers { get; set; } = new Dictionary<string, Uri>();
 
         /// <summary>
         /// The database of the file that PILOT_DATA names, loaded once per path and shared by every
