@@ -7,9 +7,10 @@ internal class Program
     {
         var builder = WebApplication.CreateBuilder(args);
         builder.Services.AddRazorPages();
-        builder.Services.AddScoped<IPilotObjectInfoService>(x => new PilotObjectInfoService());
+        builder.Services.AddSingleton<IPilotObjectInfoService>(x => new PilotObjectInfoService());
         builder.Services.AddScoped<IPilotServiceConnector>(x => x.GetRequiredService<IPilotObjectInfoService>());
         builder.Services.AddSingleton<IServerAddressProvider, ServerAddressProvider>();
+        builder.Services.AddScoped<IPilotRegisterService, PilotRegisterService>();
         builder.Services.AddSession();
 
         var app = builder.Build();

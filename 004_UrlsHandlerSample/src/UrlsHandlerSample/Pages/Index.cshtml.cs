@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.ModelBinding;
 using Microsoft.AspNetCore.Mvc.RazorPages;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
@@ -34,7 +35,7 @@ namespace UrlsHandlerSample.Pages
         {
             try
             {
-                var registerService = new PilotRegisterService();
+                var registerService = HttpContext.RequestServices.GetRequiredService<IPilotRegisterService>();
                 registerService.RegisterHandler(RegisterFormModel.HandlerName!, new Uri(RegisterFormModel.CallbackUrl!));
             }
             catch (Exception ex)
@@ -43,12 +44,13 @@ namespace UrlsHandlerSample.Pages
                 return RedirectToPage();
             }
 
+            ModelState.Clear();
             return Page();
         }
 
         public async Task<IActionResult> OnPostConnect()
         {
-            if (!ModelState.IsValid)
+            if (ModelState.GetFieldValidationState(nameof(ConnectionFormModel)) == ModelValidationState.Invalid)
             {
                 return Page();
             }
