@@ -22,10 +22,8 @@ internal class Program
         table.AddColumn("Name");
         table.AddColumn("Body");
 
-        // new() passes the parameter type's default value, which is meant to fetch the whole
-        // message history.
-        var messages = await customServerContract.GetMessagesAfterDate(new());
-        messages.ForEach(message => table.AddRow(message.Timestamp.ToString(), message.ReceiverName, message.Body));
+        var messages = await customServerContract.GetMessagesAsync();
+        messages.ForEach(message => table.AddRow(message.Timestamp.ToString(), message.Author, message.Text));
 
         // The live view renders once and returns after 100 ms; Main then ends, so pushed notices
         // stop arriving.
@@ -42,6 +40,6 @@ class CustomServerCallback : ICustomServerCallback
 {
     public void OnMessageAdded(Message message)
     {
-        Console.WriteLine($"[CALLBACK] New chat message from {message.ReceiverName}: {message.Body}");
+        Console.WriteLine($"[CALLBACK] New chat message from {message.Author}: {message.Text}");
     }
 }

@@ -2,7 +2,6 @@ using System.Text.Json;
 using Welletec.Pilot.Server.Api;
 using ServerApiFactory.Contracts;
 using Spectre.Console;
-using File = ServerApiFactory.Contracts.File;
 
 
 var client = new HttpPilotClient(new Configuration {
@@ -11,14 +10,14 @@ var client = new HttpPilotClient(new Configuration {
     Password = "admin"
 });
 
-var serverContract = client.GetServerApiContract();
+var serverContract = ConnectionFactory.GetClient<ICustomServerContract>(client, new CustomServerCallback());
 
-var messages = await serverContract.RequestMessagesAsync();
+var messages = await serverContract.GetMessagesAsync();
 var table = new Table();
 table.AddColumn("UserName");
 table.AddColumn("Messages");
 
-messages.ForEach(message => table.AddRow(message.UserName, message.MessageText));
+messages.ForEach(message => table.AddRow(message.Author, message.Text));
 
 // The live display refreshes once and ends, so the table drawn here stays on screen only because
 // AutoClear is false; later messages do not update it.
