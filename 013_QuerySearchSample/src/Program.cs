@@ -1,0 +1,1 @@
+new SearchService().StartSearch();
