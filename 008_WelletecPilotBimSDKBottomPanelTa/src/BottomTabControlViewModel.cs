@@ -1,3 +1,4 @@
+using BcfApiService.Loaders;
 using Welletec.Pilot.Bim.Search.SDK;
 using Welletec.Pilot.Bim.Search.SDK.Builders;
 using Welletec.Pilot.Bim.Search.SDK.ModelProperties;

@@ -5,5 +5,7 @@ namespace Welletec.Pilot.Bim.SDK
     {
         public const string ModelPart = "bim_modelPart";
         public const string RemarksFolder = "bim_remarksFolder";
+        public const string SearchSet = "bim_searchSet";
+        public const string SearchSetFolder = "bim_searchSetFolder";
     }
 }

@@ -2,6 +2,7 @@
 // IPilotServiceProvider: it shows a plug-in's view in a tab beside the model and reports models
 // loaded and closed.
 using System;
+using Welletec.Pilot.Bim.SDK.ModelTab.BottomPanel;
 using Welletec.Pilot.Bim.SDK.ModelTab.SidebarTab;
 
 namespace Welletec.Pilot.Bim.SDK.ModelTab
@@ -13,5 +14,8 @@ namespace Welletec.Pilot.Bim.SDK.ModelTab
 
         /// <summary>The view is the plug-in's WPF control, which the client shows in the tab.</summary>
         ISidebarTab AddSidebarTab(string title, object view);
+
+        /// <summary>The view is the plug-in's WPF control, which the client shows in the bottom panel.</summary>
+        IBottomPanelTab AddBottomPanelTab(string title, object view);
     }
 }

@@ -15,6 +15,9 @@ namespace Welletec.Pilot.Bim.SDK.ModelViewer
         event EventHandler<ModelPartEventArgs> ModelPartLoadingRequested;
         event EventHandler<ModelPartEventArgs> ModelPartUnloadingRequested;
 
+        /// <summary>The id of the model object (the coordination model) that the viewer shows.</summary>
+        Guid ModelId { get; }
+
         DateTime ModelVersion { get; }
 
         bool IsModelPartLoaded(Guid modelPartId);
