@@ -763,4 +763,10 @@ namespace NavisWorksExchangeType {
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool TerminalVelocitySpecified { get; set; }
     }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.1.1160.0")]
+    [System.Xml.Serialization.XmlTypeAttribute("dbreadlink", Namespace="", AnonymousType=true)]
+    [System.Xml.Serialization.XmlRootAttribute("dbreadlink", Namespace="", IsNullable=false)]
+    public class Dbreadlink {
+    }
 }

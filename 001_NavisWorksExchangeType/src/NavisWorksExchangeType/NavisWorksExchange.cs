@@ -1141,4 +1141,21 @@ namespace NavisWorksExchangeType
             set;
         }
     }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.1.1160.0")]
+    [System.Xml.Serialization.XmlTypeAttribute("clashgroup", Namespace="", AnonymousType=true)]
+    [System.Xml.Serialization.XmlRootAttribute("clashgroup", Namespace="", IsNullable=false)]
+    public class Clashgroup {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.1.1160.0")]
+    [System.Xml.Serialization.XmlTypeAttribute("ClashresultClashtasklink", Namespace="", AnonymousType=true)]
+    public class ClashresultClashtasklink {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.1.1160.0")]
+    [System.Xml.Serialization.XmlTypeAttribute("smarttag", Namespace="", AnonymousType=true)]
+    [System.Xml.Serialization.XmlRootAttribute("smarttag", Namespace="", IsNullable=false)]
+    public class Smarttag {
+    }
 }
