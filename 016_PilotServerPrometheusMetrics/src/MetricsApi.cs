@@ -5,6 +5,7 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using Welletec.Pilot.Common;
 using Welletec.Pilot.ServerExtensions.SDK;
+using ConcurrentCollections;
 using Prometheus;
 using Prometheus.DotNetRuntime;
 
@@ -212,7 +213,7 @@ namespace PilotServer.PrometheusMetrics
             // The refused set holds distinct logins, so repeated failures by one login count once.
             // Example: two failures by one user and one by another give 2.
             var licenses = _failedToConsumeLicenseByProduct.GetOrAdd(e.LicenseType, _ => new ConcurrentHashSet<string>());
-            if (licenses.TryAdd(e.Login))
+            if (licenses.Add(e.Login))
                 ConsumeLicenseErrorsCount.WithLabels(productLabelValue).Set(licenses.Count());
         }
     }
