@@ -56,7 +56,7 @@ namespace ServerHost
             var name = (string)e["activity"];
             var backend = new ModifierBackend(db, null);
             var source = backend.GetObject((Guid)e["source"]);
-            _output.WriteLine($"{name} on {source?.Id}:");
+            _output.WriteLine($"{name} on {e["source"]}:");
             var activity = _activities.FirstOrDefault(a => a.Name == name);
             var modifier = new Modifier(db, _output);
             try
