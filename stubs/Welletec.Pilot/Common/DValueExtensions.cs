@@ -5,6 +5,6 @@ namespace Welletec.Pilot.Common
 {
     public static class DValueExtensions
     {
-        public static DValue ToPilotType(this int value) => new DValue { Value = value };
+        public static DValue ToPilotType(this int value) => new DValue { IntValue = value };
     }
 }

@@ -33,7 +33,7 @@ namespace Welletec.Pilot.Server.Api
         private static bool Matches(DbObject obj, QueryRow row)
         {
             var value = row.Field == SystemFields.TypeId ? obj.TypeId : obj.Attributes.GetValueOrDefault(row.Field);
-            return Convert.ToString(value, CultureInfo.InvariantCulture) == Convert.ToString(row.RangeStart?.Value, CultureInfo.InvariantCulture);
+            return Convert.ToString(value, CultureInfo.InvariantCulture) == row.RangeStart?.ToString();
         }
     }
 }
