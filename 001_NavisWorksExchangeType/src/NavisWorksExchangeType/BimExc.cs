@@ -767,6 +767,6 @@ namespace NavisWorksExchangeType {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.1.1160.0")]
     [System.Xml.Serialization.XmlTypeAttribute("dbreadlink", Namespace="", AnonymousType=true)]
     [System.Xml.Serialization.XmlRootAttribute("dbreadlink", Namespace="", IsNullable=false)]
-    public class Dbreadlink {
+    public partial class Dbreadlink {
     }
 }

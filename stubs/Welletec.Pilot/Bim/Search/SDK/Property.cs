@@ -12,6 +12,7 @@ namespace Welletec.Pilot.Bim.Search.SDK
 
         public static SearchProperty ModelPartId => ModelProperty.ModelPartId;
 
-        public static SearchProperty Type => ModelProperty.Type;
+        /// <summary>The element's entity type, e.g. IfcProject.</summary>
+        public static SearchProperty Type { get; } = new SearchProperty("Type", "Element");
     }
 }
