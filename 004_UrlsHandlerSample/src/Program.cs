@@ -8,7 +8,7 @@ internal class Program
         var builder = WebApplication.CreateBuilder(args);
         builder.Services.AddRazorPages();
         builder.Services.AddSingleton<IPilotObjectInfoService>(x => new PilotObjectInfoService());
-        builder.Services.AddScoped<IPilotServiceConnector>(x => x.GetRequiredService<IPilotObjectInfoService>());
+        builder.Services.AddSingleton<IPilotServiceConnector>(x => x.GetRequiredService<IPilotObjectInfoService>());
         builder.Services.AddSingleton<IServerAddressProvider, ServerAddressProvider>();
         builder.Services.AddScoped<IPilotRegisterService, PilotRegisterService>();
         builder.Services.AddSession();

@@ -70,6 +70,7 @@ namespace Welletec.Pilot.Server.Api
 
         public void Dispose()
         {
+            Person = null;
         }
     }
 }
