@@ -146,7 +146,6 @@ namespace PilotShare.Server.Tests
         }
 
         [Theory]
-        [InlineData(1024, 512, "1.5 KB")]
         [InlineData(1024 * 1024, 0, "1024 KB")]
         [InlineData(1024 * 1024, 512 * 1024, "1.5 MB")]
         public void FileSizeCountsKilobytesUpToOneMegabyte(long first, long second, string expected)

@@ -2,7 +2,6 @@
 // dialing the server's address, and signs in against the database's people.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Welletec.Pilot.DataClasses;
 using Welletec.Pilot.Server.Api.Contracts;
 using Welletec.Pilot.StandIn;
@@ -20,14 +19,9 @@ namespace Welletec.Pilot.Server.Api
                 throw new UnauthorizedAccessException($"Wrong login or password for {url}");
         }
 
-        public byte[] GetFileChunk(Guid id, long pos, int count)
-        {
-            var body = _database.GetFileBody(id) ?? throw new FileArchiveException($"No file {id} in the archive");
-            return body.Skip((int) pos).Take(count).ToArray();
-        }
-
         public DDatabaseInfo OpenDatabase() => new DDatabaseInfo { Database = _database };
 
+        public byte[] GetFileChunk(Guid id, long pos, int count) => throw NotSupported(nameof(GetFileChunk));
         public List<DObject> GetObjects(Guid[] ids) => throw NotSupported(nameof(GetObjects));
         public DDatabaseInfo GetDatabase(string database) => throw NotSupported(nameof(GetDatabase));
         public DDatabaseInfo GetDatabaseInfo() => throw NotSupported(nameof(GetDatabaseInfo));
