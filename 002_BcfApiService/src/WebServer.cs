@@ -52,9 +52,17 @@ namespace BcfApiService
 		/// </summary>
 		public void SetStatusCodeAndDescription(int statusCode, string description)
 		{
-			_response.StatusCode = statusCode;
-			_response.StatusDescription = description;
-			_response.Close();
+			try
+			{
+				_response.StatusCode = statusCode;
+				_response.StatusDescription = description;
+				_response.Close();
+			}
+			catch (ObjectDisposedException ex)
+			{
+				// The listener has answered the request itself (411 for a PUT or POST without a length).
+				LogManager.GetLogger(typeof(WebServerResponse)).Error(ex);
+			}
 		}
 
 		public void SetMIMEtype(string MIMEtype)

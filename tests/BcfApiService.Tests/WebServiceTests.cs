@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -147,6 +149,12 @@ namespace BcfApiService.Tests
             Assert.Equal(HttpStatusCode.NotFound, (await _client.GetAsync($"projects/{ClientHostFixture.OldPart}/topics/x/comments")).StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, (await _client.GetAsync("projects/")).StatusCode);
             Assert.Equal(HttpStatusCode.NotImplemented, (await _client.PutAsync("projects", new StringContent("{}"))).StatusCode);
+            using (var tcp = new TcpClient("localhost", 3001))
+            using (var stream = tcp.GetStream())
+            {
+                stream.Write(Encoding.ASCII.GetBytes("PUT /bcf/2.1/projects HTTP/1.1\r\nHost: localhost\r\n\r\n"));
+                Assert.Contains(" 411 ", new StreamReader(stream).ReadLine());
+            }
             Assert.Equal(2, (await Get("projects")).Count());
         }
     }
