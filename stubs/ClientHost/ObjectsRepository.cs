@@ -23,7 +23,7 @@ namespace ClientHost
         public IPerson GetPerson(int id)
         {
             var person = _database.GetPerson(id);
-            return person == null ? null : new Person(person.Id, person.Login);
+            return person == null ? null : new Person(person.Login);
         }
 
         /// <summary>Pushes each object that exists, once: nothing changes them here.</summary>
@@ -42,11 +42,11 @@ namespace ClientHost
             DataState.Existed,
             SynchronizationState.Synchronized);
 
-        private static IType ToType(DbType type) => type == null ? null : new ObjectType(type.Id, type.Name, type.Title);
+        private static IType ToType(DbType type) => type == null ? null : new ObjectType(type.Id, type.Title);
 
-        private record ObjectType(int Id, string Name, string Title) : IType;
+        private record ObjectType(int Id, string Title) : IType;
 
-        private record Person(int Id, string Login) : IPerson;
+        private record Person(string Login) : IPerson;
 
         private record DataObject(Guid Id, string DisplayName, IType Type, IPerson Creator, DateTime Created,
             IDictionary<Guid, int> TypesByChildren, DataState State, SynchronizationState SynchronizationState) : IDataObject;

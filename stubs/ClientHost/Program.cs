@@ -40,7 +40,6 @@ namespace ClientHost
             container.ComposeExportedValue<IObjectsRepository>(objects);
             container.ComposeExportedValue<ISearchService>(search);
             container.ComposeExportedValue<IMessagesRepository>(messages);
-            container.ComposeExportedValue<IPilotServiceProvider>(new PilotServiceProvider(objects, search, messages));
             return container;
         }
     }

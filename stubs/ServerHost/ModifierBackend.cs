@@ -22,7 +22,7 @@ namespace ServerHost
         }
 
         public NMetadata GetMetadata() =>
-            new NMetadata(_db.UserStates.Select(s => (INUserState)new NUserState(s.Id, s.Name, s.Title)).ToList());
+            new NMetadata(_db.UserStates.Select(s => (INUserState)new NUserState(s.Id, s.Name)).ToList());
 
         public IReadOnlyDictionary<int, INType> GetTypes() => _db.Types.ToDictionary(t => t.Id, t => ToType(t));
 
@@ -35,7 +35,7 @@ namespace ServerHost
         public INPerson GetPerson(int id) => ToPerson(_db.GetPerson(id));
 
         public IReadOnlyDictionary<int, NOrganisationUnit> GetOrganisationUnits() =>
-            _db.OrganisationUnits.ToDictionary(u => u.Id, u => new NOrganisationUnit(u.Id, u.Title));
+            _db.OrganisationUnits.ToDictionary(u => u.Id, u => new NOrganisationUnit(u.Title));
 
         public INObject ToObject(DbObject o)
         {
@@ -70,8 +70,8 @@ namespace ServerHost
             }
         }
 
-        private static INType ToType(DbType t) => t == null ? null : new NType(t.Id, t.Name, t.Title, t.IsTask, t.TitleAttributes);
+        private static INType ToType(DbType t) => t == null ? null : new NType(t.Name, t.IsTask, t.TitleAttributes);
 
-        private static INPerson ToPerson(DbPerson p) => p == null ? null : new NPerson(p.Id, p.Login, p.DisplayName);
+        private static INPerson ToPerson(DbPerson p) => p == null ? null : new NPerson(p.Login, p.DisplayName);
     }
 }

@@ -11,12 +11,12 @@ namespace ServerHost
 
     public sealed record NFile(Guid Id, string Name, Guid StateId, IReadOnlyList<NSignatureRequest> SignatureRequests) : INFile;
 
-    public sealed record NType(int Id, string Name, string Title, bool IsTask, IReadOnlyList<string> TitleAttributes) : INType
+    public sealed record NType(string Name, bool IsTask, IReadOnlyList<string> TitleAttributes) : INType
     {
         public bool IsTaskType() => IsTask;
     }
 
-    public sealed record NUserState(Guid Id, string Name, string Title) : INUserState;
+    public sealed record NUserState(Guid Id, string Name) : INUserState;
 
-    public sealed record NPerson(int Id, string Login, string DisplayName) : INPerson;
+    public sealed record NPerson(string Login, string DisplayName) : INPerson;
 }

@@ -48,7 +48,7 @@ namespace UserActionLoggerExtension.Tests
         public void ProcessEvent_GivesTheTextOfEachEvent_AndNullForAnUnknownKind()
         {
             var lines = Run(
-                new { context = "PositionChanged", login = "ann", updated = new { id = 9, title = "Chief engineer" } },
+                new { context = "PositionChanged", login = "ann", updated = new { title = "Chief engineer" } },
                 new { context = "License", eventKind = "Consumed", licenseType = 100, personId = 8, ipAddress = "127.0.0.1" },
                 new { context = "Backup", login = "ann" });
 
@@ -62,7 +62,7 @@ namespace UserActionLoggerExtension.Tests
         public void ProcessEvent_Positions_NamePersonAndPositionOrNobody()
         {
             var lines = Run(
-                new { context = "PositionChanged", login = "nobody", updated = new { id = 9, title = "Chief engineer" } },
+                new { context = "PositionChanged", login = "nobody", updated = new { title = "Chief engineer" } },
                 new { context = "PersonPositionChanged", login = "ann", personOnPositionData = new { positionId = 9, person = 8 } },
                 new { context = "PersonPositionChanged", login = "ann", personOnPositionData = new { positionId = 9, person = 8, isRemoving = true } },
                 new { context = "PersonPositionChanged", login = "ann", personOnPositionData = new { positionId = 9 } });

@@ -3,7 +3,6 @@ namespace Welletec.Pilot.DataClasses
 {
     public interface INPerson
     {
-        int Id { get; }
         string Login { get; }
         string DisplayName { get; }
     }

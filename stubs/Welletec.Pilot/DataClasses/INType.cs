@@ -5,9 +5,7 @@ namespace Welletec.Pilot.DataClasses
 {
     public interface INType
     {
-        int Id { get; }
         string Name { get; }
-        string Title { get; }
         /// <summary>The attributes whose values make an object's title, in order.</summary>
         IReadOnlyList<string> TitleAttributes { get; }
 

@@ -7,6 +7,5 @@ namespace Welletec.Pilot.DataClasses
     {
         Guid Id { get; }
         string Name { get; }
-        string Title { get; }
     }
 }

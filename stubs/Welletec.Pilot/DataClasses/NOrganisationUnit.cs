@@ -1,5 +1,5 @@
 // Stand-in for the server's data classes: an organisation unit or position.
 namespace Welletec.Pilot.DataClasses
 {
-    public sealed record NOrganisationUnit(int Id, string Title);
+    public sealed record NOrganisationUnit(string Title);
 }

@@ -3,7 +3,6 @@ namespace Welletec.Pilot.SDK
 {
     public interface IPerson
     {
-        int Id { get; }
         string Login { get; }
     }
 }

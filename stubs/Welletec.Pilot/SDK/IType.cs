@@ -4,7 +4,6 @@ namespace Welletec.Pilot.SDK
     public interface IType
     {
         int Id { get; }
-        string Name { get; }
         string Title { get; }
     }
 }
