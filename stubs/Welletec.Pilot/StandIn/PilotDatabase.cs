@@ -92,18 +92,13 @@ namespace Welletec.Pilot.StandIn
         public string Login { get; set; }
         public string Password { get; set; }
         public string DisplayName { get; set; }
-        public bool IsAdmin { get; set; }
         public bool IsDeleted { get; set; }
-        /// <summary>The ids of the organisation units (positions) that the person holds.</summary>
-        public List<int> Positions { get; set; } = new List<int>();
     }
 
     public class DbOrganisationUnit
     {
         public int Id { get; set; }
         public string Title { get; set; }
-        public bool IsPosition { get; set; }
-        public List<int> Children { get; set; } = new List<int>();
         /// <summary>Days off of the unit's working calendar, beside the weekends.</summary>
         public List<DateTime> DaysOff { get; set; } = new List<DateTime>();
     }
@@ -122,7 +117,6 @@ namespace Welletec.Pilot.StandIn
     {
         public Guid Id { get; set; }
         public string Name { get; set; }
-        public string Title { get; set; }
     }
 
     public class DbObject
@@ -154,8 +148,6 @@ namespace Welletec.Pilot.StandIn
     public class DbFileSnapshot
     {
         public DateTime Created { get; set; }
-        public int CreatorId { get; set; }
-        public string Reason { get; set; }
         public List<DbFile> Files { get; set; } = new List<DbFile>();
     }
 
@@ -170,8 +162,6 @@ namespace Welletec.Pilot.StandIn
 
     public class DbSignatureRequest
     {
-        public Guid Id { get; set; }
-        public int PositionId { get; set; }
         public string Role { get; set; }
         public bool IsAdvancementRequired { get; set; }
         public List<DbSign> Signs { get; set; } = new List<DbSign>();
@@ -186,7 +176,6 @@ namespace Welletec.Pilot.StandIn
     public class DbChat
     {
         public Guid Id { get; set; }
-        public string Name { get; set; }
         /// <summary>The object that the chat is about, if any.</summary>
         public Guid ObjectId { get; set; }
         public List<DbMessage> Messages { get; set; } = new List<DbMessage>();
