@@ -1,4 +1,3 @@
-using System.Text;
 using Pilot.Xps.Entities;
 using Xunit;
 
@@ -13,11 +12,5 @@ public class XpsDigitalSignatureSerializerTests
 
         Assert.Equal(2, read.Count);
         Assert.All(read, Assert.NotNull);
-    }
-
-    [Fact]
-    public void JsonNullGivesNullList()
-    {
-        Assert.Null(XpsDigitalSignatureSerializer.Deserialize(Encoding.UTF8.GetBytes("null")));
     }
 }

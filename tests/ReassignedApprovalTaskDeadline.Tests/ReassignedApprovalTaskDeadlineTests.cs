@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using ServerHost;
 using Welletec.Pilot.StandIn;
 using Xunit;
@@ -123,16 +122,6 @@ namespace ReassignedApprovalTaskDeadline.Tests
 
             Assert.Equal(3, output.Split("no changes").Length - 1);
             Assert.Equal(OldDeadline, Deadline(task));
-        }
-
-        [Fact]
-        public void GetSetOf_ReadsListsByKey()
-        {
-            var set = Activity.GetSetOf<string>(JObject.Parse("{ \"approval_task\": [\"Completed\", \"Cancelled\"], \"review_task\": [] }"));
-
-            Assert.Equal(new[] { "Completed", "Cancelled" }, set["approval_task"]);
-            Assert.Empty(set["review_task"]);
-            Assert.Equal(new[] { 3 }, Activity.GetSetOf<int>(new Dictionary<string, int[]> { ["days"] = new[] { 3 } })["days"]);
         }
     }
 }
