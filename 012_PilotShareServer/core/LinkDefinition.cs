@@ -5,10 +5,6 @@ using System.Xml.Serialization;
 
 namespace PilotShare.Core
 {
-    /// <summary>
-    /// What a shared link gives: the versions of the files shared, their common name, who shared
-    /// them and whether the link asks for a password. Kept as XML in the link's definition file.
-    /// </summary>
     public class LinkDefinition
     {
         public string ShareFile { get; set; }

@@ -4,9 +4,6 @@ using Welletec.Pilot.Server.Api.Shares;
 
 namespace PilotShare.Core
 {
-    /// <summary>
-    /// One file of a shared link: the file of an object's file snapshot.
-    /// </summary>
     public class VersionFile
     {
         public Guid ObjectId { get; set; }
@@ -19,9 +16,6 @@ namespace PilotShare.Core
 
         public long Size { get; set; }
 
-        /// <summary>
-        /// The file's body, downloaded from the archive of shared files once and kept under path.
-        /// </summary>
         public Stream Stream(string path)
         {
             var file = System.IO.Path.Combine(path, FileSnapshotId.ToString());

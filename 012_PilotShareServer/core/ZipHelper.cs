@@ -6,9 +6,6 @@ namespace PilotShare.Core
 {
     public static class ZipHelper
     {
-        /// <summary>
-        /// A zip of the items, each under its path; the items' contents are read and closed.
-        /// </summary>
         public static byte[] CreateZip(IEnumerable<Item> items)
         {
             using (var output = new MemoryStream())
