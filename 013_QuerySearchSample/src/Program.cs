@@ -1,1 +1,2 @@
 new SearchService().StartSearch();
+System.Console.ReadLine();
