@@ -13,6 +13,8 @@ namespace PilotShare.Core
 
         public bool PasswordProtected { get; set; }
 
+        public string Password { get; set; }
+
         public List<VersionFile> VersionFiles { get; set; } = new List<VersionFile>();
 
         public static Task<LinkDefinition> DeserializeAsync(byte[] bytes)

@@ -78,6 +78,7 @@ namespace PilotShare.Server
 
             var language = Configuration["Lang"] ?? "en";
             CultureInfo.CurrentCulture = new CultureInfo(language);
+            CultureInfo.CurrentUICulture = CultureInfo.CurrentCulture;
             var resourceManager = new ResourceManager(typeof(Localize));
             Constants.LocalizeTitle = resourceManager.GetString("Title");
             Constants.LocalizeVersion = resourceManager.GetString("Version");

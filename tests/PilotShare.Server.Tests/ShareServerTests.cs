@@ -22,11 +22,12 @@ namespace PilotShare.Server.Tests
 {
     /// <summary>
     /// The share server as its host builds it, with the link stand-in answering on its address,
-    /// over a data file with one link definition for two files of two objects.
+    /// over a data file with two link definitions: a protected one for two files of two objects,
+    /// and an open one for the second file.
     /// </summary>
     public class ShareServerFixture : IAsyncLifetime
     {
-        public static readonly Guid LinkObjectId = Guid.NewGuid();
+        public static readonly Guid LinkObjectId = Guid.NewGuid(), OpenLinkObjectId = Guid.NewGuid();
         public static readonly Guid LinkFileId = Guid.NewGuid();
         public static readonly VersionFile[] Files =
         {
@@ -46,19 +47,12 @@ namespace PilotShare.Server.Tests
             database.FileBodies[Files[1].FileSnapshotId] = "note";
             foreach (var file in Files)
                 file.Size = database.GetFileBody(file.FileSnapshotId).Length;
-            var xml = new MemoryStream();
-            new System.Xml.Serialization.XmlSerializer(typeof(LinkDefinition)).Serialize(xml, new LinkDefinition
-            {
-                ShareFile = "Drawings", SharedBy = "Anna Lee", PasswordProtected = true, VersionFiles = Files.ToList()
-            });
-            database.FileBodies[LinkFileId] = "base64:" + Convert.ToBase64String(xml.ToArray());
-            var size = database.GetFileBody(LinkFileId).Length;
             database.Objects.Add(new DbObject { Id = Guid.NewGuid() });
-            database.Objects.Add(new DbObject
+            AddLink(database, LinkObjectId, LinkFileId, new LinkDefinition
             {
-                Id = LinkObjectId,
-                ActualFileSnapshot = new DbFileSnapshot { Files = { new DbFile { Id = LinkFileId, Name = "LinkDefinition.xml", Size = size } } }
+                ShareFile = "Drawings", SharedBy = "Anna Lee", PasswordProtected = true, Password = "secret", VersionFiles = Files.ToList()
             });
+            AddLink(database, OpenLinkObjectId, Guid.NewGuid(), new LinkDefinition { ShareFile = "Notes", SharedBy = "Ben", VersionFiles = { Files[1] } });
             var path = Path.Combine(Path.GetTempPath(), $"pilot-share-{Guid.NewGuid()}.json");
             File.WriteAllText(path, JsonConvert.SerializeObject(database));
             Environment.SetEnvironmentVariable(PilotDatabase.PathVariable, path);
@@ -67,6 +61,19 @@ namespace PilotShare.Server.Tests
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
             _linkService = LinkServiceHost.Create();
             await _linkService.StartAsync();
+        }
+
+        private static void AddLink(PilotDatabase database, Guid objectId, Guid fileId, LinkDefinition definition)
+        {
+            var xml = new MemoryStream();
+            new System.Xml.Serialization.XmlSerializer(typeof(LinkDefinition)).Serialize(xml, definition);
+            database.FileBodies[fileId] = "base64:" + Convert.ToBase64String(xml.ToArray());
+            var size = database.GetFileBody(fileId).Length;
+            database.Objects.Add(new DbObject
+            {
+                Id = objectId,
+                ActualFileSnapshot = new DbFileSnapshot { Files = { new DbFile { Id = fileId, Name = "LinkDefinition.xml", Size = size } } }
+            });
         }
 
         public async Task DisposeAsync()
@@ -85,44 +92,63 @@ namespace PilotShare.Server.Tests
             _client = fixture.Factory.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
         }
 
-        private Task<HttpResponseMessage> Download(string id) =>
-            _client.PostAsync("/files/download/", new StringContent($"{{\"Id\": \"{id}\", \"Password\": \"\"}}", Encoding.UTF8, "application/json"));
+        private Task<HttpResponseMessage> Download(object id, string password = "") =>
+            _client.PostAsync("/files/download/", new StringContent($"{{\"Id\": \"{id}\", \"Password\": \"{password}\"}}", Encoding.UTF8, "application/json"));
+
+        private static async Task<Dictionary<string, string>> Entries(HttpResponseMessage response)
+        {
+            using var zip = new ZipArchive(await response.Content.ReadAsStreamAsync());
+            return zip.Entries.ToDictionary(e => e.FullName, e => new StreamReader(e.Open()).ReadToEnd());
+        }
 
         [Fact]
         public async Task LinkPageShowsTheLinkedFiles()
         {
-            var page = await _client.GetStringAsync($"/files/{Guid.NewGuid()}");
+            var page = await _client.GetStringAsync($"/files/{ShareServerFixture.LinkObjectId}");
 
             Assert.Contains("Drawings", page);
             Assert.Contains("1.5 KB", page);
             Assert.Contains("Anna Lee", page);
             Assert.Contains("type=\"password\"", page);
+
+            page = await _client.GetStringAsync($"/files/{ShareServerFixture.OpenLinkObjectId}");
+            Assert.Contains("Notes", page);
+            Assert.Contains("No password needed", page);
         }
 
         [Fact]
         public async Task DownloadZipsTheLinkedFiles()
         {
-            var id = Guid.NewGuid();
-            var response = await Download(id.ToString());
+            var id = ShareServerFixture.LinkObjectId;
+            var response = await Download(id, "secret");
 
             Assert.Equal($"localhost-files-{id}.zip", response.Content.Headers.ContentDisposition.FileName);
-            using var zip = new ZipArchive(await response.Content.ReadAsStreamAsync());
-            var entries = zip.Entries.ToDictionary(e => e.FullName, e => new StreamReader(e.Open()).ReadToEnd());
             var files = ShareServerFixture.Files;
+            var note = $"{files[1].ObjectId}/{files[1].FileSnapshotId}/Note/note.txt";
             Assert.Equal(new Dictionary<string, string>
             {
                 [$"{files[0].ObjectId}/{files[0].FileSnapshotId}/Plan/plan.txt"] = new string('p', 1536),
-                [$"{files[1].ObjectId}/{files[1].FileSnapshotId}/Note/note.txt"] = "note"
-            }, entries);
+                [note] = "note"
+            }, await Entries(response));
+
+            Assert.Equal(new Dictionary<string, string> { [note] = "note" }, await Entries(await Download(ShareServerFixture.OpenLinkObjectId)));
         }
 
         [Fact]
-        public async Task DownloadOfAnIdThatIsNoGuidAnswersTheError()
+        public async Task DownloadOfAnIdThatIsNoGuidOrWithoutThePasswordAnswersTheError()
         {
             var response = await Download("drawings");
 
+            Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
             Assert.Equal("application/json", response.Content.Headers.ContentType.MediaType);
             Assert.Contains("\"Message\":\"Unrecognized Guid format.\"", await response.Content.ReadAsStringAsync());
+
+            foreach (var password in new[] { "", "Secret" })
+            {
+                response = await Download(ShareServerFixture.LinkObjectId, password);
+                Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+                Assert.Contains("\"Message\":\"Wrong password\"", await response.Content.ReadAsStringAsync());
+            }
         }
 
         [Fact]
@@ -131,13 +157,14 @@ namespace PilotShare.Server.Tests
             Assert.Equal("/Home", (await _client.GetAsync("/files/404")).Headers.Location.OriginalString);
             Assert.Equal("/error404", (await _client.GetAsync("/no/such/page")).Headers.Location.OriginalString);
             Assert.Contains("Page not found", await _client.GetStringAsync("/error404"));
+            Assert.Equal("/Home", (await _client.GetAsync($"/files/{Guid.NewGuid()}")).Headers.Location.OriginalString);
 
             var bodies = PilotDatabase.Open().FileBodies;
             var definition = bodies[ShareServerFixture.LinkFileId];
             bodies.Remove(ShareServerFixture.LinkFileId);
             try
             {
-                Assert.Equal("/Home", (await _client.GetAsync($"/files/{Guid.NewGuid()}")).Headers.Location.OriginalString);
+                Assert.Equal("/Home", (await _client.GetAsync($"/files/{ShareServerFixture.LinkObjectId}")).Headers.Location.OriginalString);
             }
             finally
             {

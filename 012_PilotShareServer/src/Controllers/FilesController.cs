@@ -22,18 +22,17 @@ namespace PilotShare.Server.Controllers
             }
             else
             {
-                return File(file, "application/octet-stream", $"{Constants.LocalizeDownloadFile}.zip");
+                return File(file, "application/octet-stream", $"{guid}.zip");
             }
         }
 
         [Route("/files/{id}")]
         public async Task<IActionResult> Index(string id)
         {
-            if (String.Equals("404", id))
+            if (String.Equals("404", id) || !Guid.TryParse(id, out var guid))
             {
                 return Redirect("/Home");
             }
-            var guid = new Guid(id);
 
             var state = await _linkStateProvider.GetStateLinkAsync(guid);
 

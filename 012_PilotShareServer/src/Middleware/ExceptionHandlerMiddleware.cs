@@ -19,6 +19,7 @@ namespace PilotShare.Server.Middleware
             {
                 var response = context.Response;
                 response.ContentType = "application/json";
+                response.StatusCode = StatusCodes.Status500InternalServerError;
 
                 var message = "";
                 

@@ -13,7 +13,9 @@ namespace PilotShare.Server.Models
         {
             var vendor = $"{DirectoryProvider.GetVendorTempDirectory()}";
 
-            var linkDefinition = await new LinkTask().LoadDefinitionAsync();
+            var linkDefinition = await new LinkTask().LoadDefinitionAsync(linkId) ?? throw new KeyNotFoundException($"Link {linkId} not found");
+            if (linkDefinition.PasswordProtected && linkDefinition.Password != password)
+                throw new UnauthorizedAccessException("Wrong password");
 
             var path = vendor;
 

@@ -9,7 +9,7 @@ namespace PilotShare.Server.Models
     {
         public async Task<State> GetStateLinkAsync(Guid linkId)
         {
-            var linkDefinition = await new LinkTask().LoadDefinitionAsync();
+            var linkDefinition = await new LinkTask().LoadDefinitionAsync(linkId);
 
             if (linkDefinition == null)
             {
@@ -28,7 +28,7 @@ namespace PilotShare.Server.Models
 
         public Task<LinkDefinition> GetLinkDefinitionAsync(Guid linkId)
         {
-            return new LinkTask().LoadDefinitionAsync();
+            return new LinkTask().LoadDefinitionAsync(linkId);
         }
     }
 }

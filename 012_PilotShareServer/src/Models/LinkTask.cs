@@ -9,13 +9,14 @@ namespace PilotShare.Server.Models
 {
     public class LinkTask
     {
-        public Task<LinkDefinition> LoadDefinitionAsync()
+        public Task<LinkDefinition> LoadDefinitionAsync(Guid linkId)
         {
             try
             {
                 var data = WebRequestHelper.Request("http://localhost:5000/api/managelinks/get");
-                var definitionId = data.Deserialize<Guid>().First();
-                return DoLoadLinkDefinition(definitionId);
+                if (!data.Deserialize<Guid>().Contains(linkId))
+                    return Task.FromResult<LinkDefinition>(null);
+                return DoLoadLinkDefinition(linkId);
             }
             catch (FileArchiveException)
             {

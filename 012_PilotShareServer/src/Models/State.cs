@@ -27,7 +27,8 @@ namespace PilotShare.Server.Models
                 FileUrl = FileUrl,
                 Id = Id,
                 NeedPassword = NeedPassword,
-                Progress = Progress
+                Progress = Progress,
+                ErrorMessage = ErrorMessage
             };
         }
     }
