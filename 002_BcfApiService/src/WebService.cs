@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel.Composition;
+using System.Net;
 using System.Reflection;
+using System.Threading.Tasks;
 using log4net;
 using Welletec.Pilot.SDK;
 using Newtonsoft.Json;
@@ -32,16 +34,16 @@ namespace BcfApiService
 			_projectService = new ProjectService(objectsRepository, searchService);
 			_topicService = new TopicService(objectsRepository, searchService);
 			_commentService = new CommentService(objectsRepository, searchService, messagesRepository);
-			_application.GetMethod(Routes.GET_PROJECTS, async (req, res) =>
+			_application.GetMethod(Routes.GET_PROJECTS, Handle(async (req, res) =>
 			{
 				res.SetMIMEtype("application/json");
 				var result = JsonConvert.SerializeObject(await _projectService.GetProjects());
 				res.WriteResponse(result);
-			});
+			}));
 			// Path segments are counted after splitting on '/', where index 0 is the empty string
 			// before the leading slash. So the project id is the fifth segment, the topic id the
 			// seventh and the comment id the ninth. Guid.Parse throws on a malformed id.
-			_application.GetMethod(Routes.GET_PROJECT_BY_ID, async (req, res) =>
+			_application.GetMethod(Routes.GET_PROJECT_BY_ID, Handle(async (req, res) =>
 			{
 				res.SetMIMEtype("application/json");
 				var projectId = Guid.Parse(req.GetUrlAbsolutePath().Split('/')[4]);
@@ -50,16 +52,16 @@ namespace BcfApiService
 				// clients must check for missing fields.
 				var resultJson = result == null ? JsonConvert.SerializeObject(new { }) : JsonConvert.SerializeObject(result);
 				res.WriteResponse(resultJson);
-			});
-			_application.GetMethod(Routes.GET_TOPICS, async (req, res) =>
+			}));
+			_application.GetMethod(Routes.GET_TOPICS, Handle(async (req, res) =>
 			{
 				res.SetMIMEtype("application/json");
 				var projectId = Guid.Parse(req.GetUrlAbsolutePath().Split('/')[4]);
 				var topics = await _topicService.GetTopics(projectId);
 				var json = JsonConvert.SerializeObject(topics);
 				res.WriteResponse(json);
-			});
-			_application.GetMethod(Routes.GET_TOPIC_BY_ID, async (req, res) =>
+			}));
+			_application.GetMethod(Routes.GET_TOPIC_BY_ID, Handle(async (req, res) =>
 			{
 				res.SetMIMEtype("application/json");
 				var projectId = Guid.Parse(req.GetUrlAbsolutePath().Split('/')[4]);
@@ -67,8 +69,8 @@ namespace BcfApiService
 				var result = await _topicService.FindTopicById(projectId, topicId);
 				var resultJson = result == null ? JsonConvert.SerializeObject(new { }) : JsonConvert.SerializeObject(result);
 				res.WriteResponse(resultJson);
-			});
-			_application.GetMethod(Routes.GET_COMMENTS, async (req, res) =>
+			}));
+			_application.GetMethod(Routes.GET_COMMENTS, Handle(async (req, res) =>
 			{
 				res.SetMIMEtype("application/json");
 				var projectId = Guid.Parse(req.GetUrlAbsolutePath().Split('/')[4]);
@@ -76,8 +78,8 @@ namespace BcfApiService
 				var comments = await _commentService.GetComments(projectId, topicId);
 				var json = JsonConvert.SerializeObject(comments);
 				res.WriteResponse(json);
-			});
-			_application.GetMethod(Routes.GET_COMMENT_BY_ID, async (req, res) =>
+			}));
+			_application.GetMethod(Routes.GET_COMMENT_BY_ID, Handle(async (req, res) =>
 			{
 				res.SetMIMEtype("application/json");
 				var projectId = Guid.Parse(req.GetUrlAbsolutePath().Split('/')[4]);
@@ -86,7 +88,7 @@ namespace BcfApiService
 				var result = await _commentService.FindCommentById(projectId, topicId, commentId);
 				var resultJson = result == null ? JsonConvert.SerializeObject(new { }) : JsonConvert.SerializeObject(result);
 				res.WriteResponse(resultJson);
-			});
+			}));
 			// Every route must be registered before Start, because the route table is read from
 			// worker threads without locking.
 			_application.Start();
@@ -95,6 +97,26 @@ namespace BcfApiService
 		public void Stop()
 		{
 			_application.Stop();
+		}
+
+		/// <summary>
+		/// The web server runs a handler as a plain action, so a failure of the async handler is
+		/// caught here and answered with 500 instead of ending the process.
+		/// </summary>
+		private static Action<WebServerRequest, WebServerResponse> Handle(Func<WebServerRequest, WebServerResponse, Task> handler)
+		{
+			return async (req, res) =>
+			{
+				try
+				{
+					await handler(req, res);
+				}
+				catch (Exception ex)
+				{
+					LogManager.GetLogger(typeof(WebService)).Error(ex);
+					res.SetStatusCodeAndDescription((int)HttpStatusCode.InternalServerError, "Internal Server Error");
+				}
+			};
 		}
 	}
 }

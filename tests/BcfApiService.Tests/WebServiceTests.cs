@@ -18,6 +18,7 @@ namespace BcfApiService.Tests
 {
     /// <summary>
     /// The client host composes the plug-in once per test run: it listens on the fixed port 3001.
+    /// The local time zone is not UTC, so that the dates show that they are sent as UTC.
     /// </summary>
     public class ClientHostFixture : IDisposable
     {
@@ -29,6 +30,8 @@ namespace BcfApiService.Tests
 
         public ClientHostFixture()
         {
+            Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+            TimeZoneInfo.ClearCachedData();
             var time = new DateTime(2024, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             var db = new PilotDatabase
             {
@@ -58,7 +61,8 @@ namespace BcfApiService.Tests
                             Message(First, "TextMessage", 1, time.AddHours(1), "Crack"),
                             Message(Id(13), "History", 1, time.AddHours(1.5), "Crack at axis A", First)
                         }
-                    }
+                    },
+                    new DbChat { Id = OtherIssue, Messages = { Message(Id(14), "TextMessage", 3, time, "By a person who is gone") } }
                 }
             };
             var path = Path.Combine(Path.GetTempPath(), $"pilot-{Guid.NewGuid()}.json");
@@ -94,7 +98,8 @@ namespace BcfApiService.Tests
             _client = fixture.Client;
         }
 
-        private async Task<JToken> Get(string path) => JToken.Parse(await _client.GetStringAsync(path));
+        private async Task<JToken> Get(string path) =>
+            JsonConvert.DeserializeObject<JToken>(await _client.GetStringAsync(path), new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
 
         private static string S(Guid id) => id.ToString().ToUpperInvariant();
 
@@ -131,13 +136,17 @@ namespace BcfApiService.Tests
             Assert.Equal(new[] { S(ClientHostFixture.Edit), S(ClientHostFixture.Second) }, all.Select(c => (string)c["guid"]));
             Assert.Equal(new[] { "Crack at axis B", "Will check" }, all.Select(c => (string)c["comment"]));
             Assert.Equal(new[] { "anna", "ben" }, all.Select(c => (string)c["author"]));
-            Assert.NotNull((string)all[0]["modified_date"]);
+            Assert.Equal(new[] { "2024-01-01T01:00:00.000Z", "2024-01-01T02:00:00.000Z" }, all.Select(c => (string)c["date"]));
+            Assert.Equal("2024-01-01T03:00:00.000Z", (string)all[0]["modified_date"]);
             Assert.Null((string)all[1]["modified_date"]);
 
-            Assert.Equal("Crack", (string)(await Get($"{comments}/{ClientHostFixture.First}"))["comment"]);
+            var first = await Get($"{comments}/{ClientHostFixture.First}");
+            Assert.Equal("Crack", (string)first["comment"]);
+            Assert.Equal("2024-01-01T01:00:00.000Z", (string)first["date"]);
             var edit = await Get($"{comments}/{ClientHostFixture.Edit}");
             Assert.Equal("Crack at axis B", (string)edit["comment"]);
             Assert.Equal((string)all[0]["date"], (string)edit["date"]);
+            Assert.Equal((string)all[0]["modified_date"], (string)edit["modified_date"]);
             Assert.Empty(await Get($"{comments}/{ClientHostFixture.Id(13)}"));
             Assert.Empty(await Get($"projects/{ClientHostFixture.OldPart}/topics/{ClientHostFixture.Remark}/comments"));
         }
@@ -155,6 +164,8 @@ namespace BcfApiService.Tests
                 stream.Write(Encoding.ASCII.GetBytes("PUT /bcf/2.1/projects HTTP/1.1\r\nHost: localhost\r\n\r\n"));
                 Assert.Contains(" 411 ", new StreamReader(stream).ReadLine());
             }
+            var gone = $"projects/{ClientHostFixture.NewPart}/topics/{ClientHostFixture.OtherIssue}/comments";
+            Assert.Equal(HttpStatusCode.InternalServerError, (await _client.GetAsync(gone)).StatusCode);
             Assert.Equal(2, (await Get("projects")).Count());
         }
     }

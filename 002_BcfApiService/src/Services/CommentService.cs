@@ -65,11 +65,11 @@ namespace BcfApiService.Services
 					resultList.Add(new CommentDTO
 					{
 						Guid = lastVersionMessage.Id.ToString().ToUpperInvariant(),
-						Date = comment.ClientDateUtc.ToLocalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
+						Date = comment.ClientDateUtc.ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
 						Author = commentCreator.Login,
 						Comment = lastVersionMessage.GetData<ITextMessageData>().Text,
 						TopicGuid = topicId.ToString().ToUpperInvariant(),
-						ModifiedDate = lastVersionMessage.ClientDateUtc.ToLocalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
+						ModifiedDate = lastVersionMessage.ClientDateUtc.ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
 						ModifiedAuthor = commentCreator.Login
 					});
 				}
@@ -78,7 +78,7 @@ namespace BcfApiService.Services
 					resultList.Add(new CommentDTO
 					{
 						Guid = comment.Id.ToString().ToUpperInvariant(),
-						Date = comment.ClientDateUtc.ToLocalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
+						Date = comment.ClientDateUtc.ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
 						Author = commentCreator.Login,
 						Comment = comment.GetData<ITextMessageData>().Text,
 						TopicGuid = topicId.ToString().ToUpperInvariant()
@@ -117,7 +117,7 @@ namespace BcfApiService.Services
 				return new CommentDTO
 				{
 					Guid = comment.Id.ToString().ToUpperInvariant(),
-					Date = comment.ClientDateUtc.ToLocalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
+					Date = comment.ClientDateUtc.ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
 					Author = commentCreator.Login,
 					Comment = comment.GetData<ITextMessageData>().Text,
 					TopicGuid = topicId.ToString().ToUpperInvariant()
@@ -143,11 +143,11 @@ namespace BcfApiService.Services
 					return new CommentDTO
 					{
 						Guid = lastVersionMessageToFind.Id.ToString().ToUpperInvariant(),
-						Date = originalMessage.ClientDateUtc.ToLocalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
+						Date = originalMessage.ClientDateUtc.ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
 						Author = commentCreator.Login,
 						Comment = lastVersionMessageToFind.GetData<ITextMessageData>().Text,
 						TopicGuid = topicId.ToString().ToUpperInvariant(),
-						ModifiedDate = lastVersionMessageToFind.ClientDateUtc.ToLocalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
+						ModifiedDate = lastVersionMessageToFind.ClientDateUtc.ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
 						ModifiedAuthor = commentCreator.Login
 					};
 				}
