@@ -58,7 +58,8 @@ namespace DocumentVersionsStateManager
             // The snapshot's creation time is passed along with the file id to SetFileState, so
             // the state is set on the file within that snapshot.
             var actualFile = GetActualDocumentFile(source, out var snapshotCreated);
-            if (IsFullySigned(actualFile) && IsSignedByIntoProductionRole(actualFile, (string)intoProductionRole))
+            var intoProduction = IsFullySigned(actualFile) && IsSignedByIntoProductionRole(actualFile, (string)intoProductionRole);
+            if (intoProduction)
             {
                 modifier.EditObject(source).SetFileState(actualFile.Id, intoProductionState.Id, snapshotCreated);
             }
@@ -66,9 +67,9 @@ namespace DocumentVersionsStateManager
             // Reuses snapshotCreated; from here on it holds the previous snapshot's time, not the
             // actual one.
             var previousFile = GetPreviousDocumentFile(source, out snapshotCreated);
-            // Runs whether or not the actual version was moved to production, so the previous
-            // version is annulled on every run that finds one.
-            if (previousFile != null && previousFile.StateId != annulledState.Id)
+            // Only a run that puts the actual version into production annuls the previous one, so a
+            // version stays in production until its successor is signed.
+            if (intoProduction && previousFile != null && previousFile.StateId != annulledState.Id)
             {
                 modifier.EditObject(source).SetFileState(previousFile.Id, annulledState.Id, snapshotCreated);
             }

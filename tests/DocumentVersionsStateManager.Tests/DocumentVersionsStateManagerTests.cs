@@ -51,7 +51,7 @@ namespace DocumentVersionsStateManager.Tests
         }
 
         [Fact]
-        public void Run_SignedByRole_PutsActualIntoProductionAndAnnulsPrevious()
+        public void Run_SignedByRole_PutsActualIntoProductionAndAnnulsPrevious_ElseChangesNothing()
         {
             var output = Run(Parameters, out var document);
 
@@ -59,6 +59,10 @@ namespace DocumentVersionsStateManager.Tests
             Assert.Equal(Annulled, document.PreviousFileSnapshots[0].Files[0].StateId);
             Assert.Contains("file a.xps: state none -> In production", output);
             Assert.Contains("file a.pdf: state none -> Annulled", output);
+
+            Run(new Dictionary<string, object>(Parameters) { ["intoProductionRole"] = "engineer" }, out document);
+            Assert.Equal(Guid.Empty, document.ActualFileSnapshot.Files[0].StateId);
+            Assert.Equal(Guid.Empty, document.PreviousFileSnapshots[0].Files[0].StateId);
         }
 
         [Fact]
