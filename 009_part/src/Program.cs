@@ -25,14 +25,15 @@ internal class Program
         var messages = await customServerContract.GetMessagesAsync();
         messages.ForEach(message => table.AddRow(message.Timestamp.ToString(), message.Author, message.Text));
 
-        // The live view renders once and returns after 100 ms; Main then ends, so pushed notices
-        // stop arriving.
+        // The live view renders once and returns after 100 ms; the connection stays open, so
+        // pushed notices go on arriving until Enter.
         await AnsiConsole.Live(table)
             .StartAsync(async ctx =>
             {
                 ctx.Refresh();
                 await Task.Delay(100);
             });
+        Console.ReadLine();
     }
 }
 

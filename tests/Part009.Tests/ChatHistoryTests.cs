@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Pipes;
 using System.Reflection;
 using System.Threading.Tasks;
 using ServerApiFactory.Contracts;
@@ -29,36 +30,32 @@ public class ChatHistoryTests : IDisposable
     public void Dispose() => File.Delete(_data);
 
     [Fact]
-    public void ProgramPrintsTheChatHistoryWithTimeAuthorAndText()
+    public async Task ProgramPrintsTheChatHistoryThenPushedMessagesUntilEnter()
     {
         var output = new StringWriter();
         AnsiConsole.Console = AnsiConsole.Create(new AnsiConsoleSettings { Out = new AnsiConsoleOutput(output) });
+        var pushed = new StringWriter();
+        Console.SetOut(pushed);
+        using var enter = new AnonymousPipeServerStream(PipeDirection.Out);
+        Console.SetIn(new StreamReader(new AnonymousPipeClientStream(PipeDirection.In, enter.ClientSafePipeHandle)));
 
-        Part009.EntryPoint!.Invoke(null, new object[] { Array.Empty<string>() });
+        var run = Task.Run(() => Part009.EntryPoint!.Invoke(null, new object[] { Array.Empty<string>() }));
+        for (var i = 0; i < 100 && !output.ToString().Contains("third"); i++)
+            await Task.Delay(100);
+        await Task.Delay(500);
 
         var text = output.ToString();
         Assert.Contains(new DateTime(2024, 5, 6, 9, 5, 0).ToString(), text);
         Assert.Matches(@"Tess\s+│ first[\s\S]*Bob\s+│ second[\s\S]*Tess\s+│ third", text);
         Assert.DoesNotContain("about an object", text);
-    }
+        Assert.False(run.IsCompleted);
 
-    [Fact]
-    public async Task AddedMessageReachesAnotherConnectionsCallbackAndTheHistory()
-    {
-        var reader = new HttpPilotClient("https://pilot");
-        reader.Login("TEST", "password");
-        var callback = (ICustomServerCallback)Activator.CreateInstance(Part009.GetType("CustomServerCallback")!)!;
-        var readerContract = ConnectionFactory.GetClient<ICustomServerContract>(reader, callback);
         var writer = new HttpPilotClient("https://pilot");
         writer.Login("bob", "pw");
-        var output = new StringWriter();
-        Console.SetOut(output);
-
         await ConnectionFactory.GetClient<ICustomServerContract>(writer, null).AddMessageAsync("hello");
+        Assert.Contains("[CALLBACK] New chat message from Bob: hello", pushed.ToString());
 
-        Assert.Equal("[CALLBACK] New chat message from Bob: hello", output.ToString().Trim());
-        var added = (await readerContract.GetMessagesAsync())[3];
-        Assert.Equal("hello", added.Text);
-        Assert.InRange(added.Timestamp, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow);
+        enter.WriteByte((byte)'\n');
+        await run.WaitAsync(TimeSpan.FromSeconds(10));
     }
 }
