@@ -125,12 +125,12 @@ namespace Welletec.Pilot.Bim.SDK.ModelStorageSample
 
         /// <summary>
         /// The input is a tick count, the same form GetVersions prints. For example, "0" gives
-        /// DateTime.MinValue. Input that is not an integer shows an error and returns null. A
-        /// number outside DateTime's tick range passes TryParse but throws in the constructor.
+        /// DateTime.MinValue. Input that is not an integer in DateTime's tick range shows an error
+        /// and returns null.
         /// </summary>
         private static DateTime? GetVersion(string version)
         {
-            if (long.TryParse(version, out var longVersion))
+            if (long.TryParse(version, out var longVersion) && longVersion >= DateTime.MinValue.Ticks && longVersion <= DateTime.MaxValue.Ticks)
             {
                 return new DateTime(longVersion);
             }
@@ -157,16 +157,15 @@ namespace Welletec.Pilot.Bim.SDK.ModelStorageSample
         }
 
         /// <summary>
-        /// Groups the values three per bracket, so [1,2,3,4,5,6] gives "(1,2,3),(4,5,6)". Three
-        /// entries are read before the count is checked, so the list must hold at least three
-        /// values and a multiple of three.
+        /// Groups the values three per bracket, so [1,2,3,4,5,6] gives "(1,2,3),(4,5,6)"; a last
+        /// group of fewer values gets its own bracket, and an empty list gives an empty string.
         /// </summary>
         private static string GetCoordinatesString(System.Collections.Generic.List<string> coordinates)
         {
             var coordinatesString = new StringBuilder();
-            for (var i = 0; ;)
+            for (var i = 0; i < coordinates.Count;)
             {
-                coordinatesString.Append("(" + coordinates[i] + "," + coordinates[i + 1] + "," + coordinates[i + 2] + ")");
+                coordinatesString.Append("(" + string.Join(",", coordinates.Skip(i).Take(3)) + ")");
                 i += 3;
                 if (i >= coordinates.Count)
                 {

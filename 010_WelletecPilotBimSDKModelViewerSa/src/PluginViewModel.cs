@@ -646,8 +646,9 @@ namespace Welletec.Pilot.Bim.SDK.ModelViewerSample
             _modelViewer.ModelPartLoadingRequested -= OnModelPartLoadingRequested;
             _modelViewer.ModelPartUnloadingRequested -= OnModelPartUnloadingRequested;
             // Clearing the reference lets OnModelLoaded treat the next viewer, even the same
-            // instance, as new.
+            // instance, as new; the viewer commands are disabled until then.
             _modelViewer = null;
+            IsLinked = false;
         }
 
         /// <summary>
