@@ -91,7 +91,8 @@ namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample
 
         public IEnumerable<ModelPartSelection> GetModelParts()
         {
-            return _modelParts;
+            lock (_modelParts)
+                return _modelParts.ToList();
         }
         
         /// <summary>
@@ -239,9 +240,9 @@ namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample
         
         /// <summary>
         /// Each IfcProject element stands for one model part. At most 500 are read, and each one's
-        /// display name is loaded one after another.
+        /// display name is loaded one after another; a part is kept only while its viewer is open.
         /// </summary>
-        private async Task LoadModelParts()
+        private async Task LoadModelParts(IModelViewer modelViewer)
         {
             var projectParts = _searchService.Search(ModelSearchSetBuilder.CreateBuilder()
                 .AddExpressions(ModelSearchExpressionsBuilder.CreateBuilder().AddExpression(Property.Type.EqualTo("IfcProject")))
@@ -250,7 +251,9 @@ namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample
             foreach (var modelPartId in projectParts)
             {
                 var dataObject = await _objectLoader.Load(modelPartId.ModelPartId, 0);
-                _modelParts.Add(new ModelPartSelection(modelPartId.ModelPartId, dataObject.DisplayName));
+                lock (_modelParts)
+                    if (ModelViewer == modelViewer)
+                        _modelParts.Add(new ModelPartSelection(modelPartId.ModelPartId, dataObject.DisplayName));
             }
         }
         
@@ -264,16 +267,21 @@ namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample
 
             // The previous model's service and part list are dropped before the new ones load.
             _searchService?.Dispose();
-            _modelParts.Clear();
+            lock (_modelParts)
+                _modelParts.Clear();
 
-            // The service is fetched off the calling thread. SearchServiceIsLoaded stays false if
-            // the manager returns null.
+            if (modelViewer == null)
+                return;
+
+            // The service is fetched off the calling thread. SearchServiceIsLoaded stays false and
+            // no model part is loaded if the manager returns null.
             Task.Run(async () =>
             {
-                _searchService = await _searchManager.GetModelSearchServiceAsync(ModelViewer.ModelId);
+                _searchService = await _searchManager.GetModelSearchServiceAsync(modelViewer.ModelId);
                 SearchServiceIsLoaded = _searchService != null;
 
-                await LoadModelParts();
+                if (SearchServiceIsLoaded)
+                    await LoadModelParts(modelViewer);
                 return _searchService;
             });
         }
@@ -285,7 +293,8 @@ namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample
         {
             ModelViewer = null;
             BottomTab.IsVisible = false;
-            _modelParts.Clear();
+            lock (_modelParts)
+                _modelParts.Clear();
 
             _searchService?.Dispose();
         }

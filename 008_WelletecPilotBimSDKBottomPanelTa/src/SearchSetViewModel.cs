@@ -95,11 +95,10 @@ namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample
             set
             {
                 _propertyName = value;
-                // First throws if nothing matches, and a null value throws, so only entries from
-                // PropertyNames should be assigned.
+                // First throws if nothing matches, so only entries from PropertyNames should be
+                // assigned.
                 var providerProperty = _searchService.GetSearchProperties()
-                    .First(x => _propertyName.StartsWith(x.CategoryName, StringComparison.OrdinalIgnoreCase)
-                                && _propertyName.EndsWith(x.Name, StringComparison.OrdinalIgnoreCase));
+                    .First(x => string.Equals(_propertyName, x.CategoryName + "###" + x.Name, StringComparison.OrdinalIgnoreCase));
 
                 switch (providerProperty.DataType)
                 {
