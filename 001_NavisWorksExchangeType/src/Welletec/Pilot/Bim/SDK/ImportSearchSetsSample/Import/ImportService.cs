@@ -58,9 +58,14 @@ namespace Welletec.Pilot.Bim.SDK.ImportSearchSetsSample.Import
                 return;
 
             // Takes the first child of the model whose type is the search folder type as the
-            // import root; First throws if the model has no such child or no model update has
-            // arrived yet.
-            var rootDir = _coordinationModel.TypesByChildren.First(x => x.Value == _searchFolderType.Id).Key;
+            // import root; if the model has no such child or no model update has arrived yet, the
+            // import stops with a message.
+            var rootDir = _coordinationModel?.TypesByChildren.FirstOrDefault(x => x.Value == _searchFolderType.Id).Key ?? Guid.Empty;
+            if (rootDir == Guid.Empty)
+            {
+                System.Windows.Forms.MessageBox.Show("The model has no search sets folder to import into yet");
+                return;
+            }
             CreateSearchSetsFromXml(rootDir, openFileDialog.FileName);
 
             // Errors pile up in _parseErrors over the whole import and are cleared only after
@@ -82,7 +87,7 @@ namespace Welletec.Pilot.Bim.SDK.ImportSearchSetsSample.Import
         // may throw exception on parse Xml
         private void CreateSearchSetsFromXml(Guid rootDirId, string fileName)
         {
-            var stream = new StreamReader(fileName);
+            using var stream = new StreamReader(fileName);
             var exchange = ExchangeSerializer.Deserialize(stream) as NavisWorksExchangeType.Exchange;
             if (exchange == null)
                 return;
@@ -137,8 +142,6 @@ namespace Welletec.Pilot.Bim.SDK.ImportSearchSetsSample.Import
                         }
                 }
             }
-            // Stream is closed only on this path; an early return or a parse exception skips the
-            // close.
             stream.Close();
             // Nothing is written to the repository until Apply, so all objects created above are
             // committed together.
