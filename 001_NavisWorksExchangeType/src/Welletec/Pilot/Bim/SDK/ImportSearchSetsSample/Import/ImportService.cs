@@ -100,10 +100,10 @@ namespace Welletec.Pilot.Bim.SDK.ImportSearchSetsSample.Import
 
             // Top-level sets and folders, then those under the batch test, all land in the same
             // top folder.
-            if (exchange.Selectionsets is NavisWorksExchangeType.Selectionsets selectionSets1)
+            if (exchange.Selectionsets is NavisWorksExchangeType.Selectionsets selectionSets)
             {
-                if (selectionSets1.Selectionset != null)
-                    foreach (var selectionset in selectionSets1.Selectionset)
+                if (selectionSets.Selectionset != null)
+                    foreach (var selectionset in selectionSets.Selectionset)
                     {
                         var searchSet = ParseNSet(selectionset);
                         var searchSetJson = new SearchSetSerializer().SerializeToJson(searchSet.Build());
@@ -113,8 +113,8 @@ namespace Welletec.Pilot.Bim.SDK.ImportSearchSetsSample.Import
                             .SetAttribute(AttributeNames.SearchRequest, searchSetJson);
                     }
 
-                if (selectionSets1.Viewfolder != null)
-                    foreach (var viewfolder in selectionSets1.Viewfolder)
+                if (selectionSets.Viewfolder != null)
+                    foreach (var viewfolder in selectionSets.Viewfolder)
                     {
                         ParseNFolder(viewfolder, mainDirId);
                     }
@@ -122,10 +122,10 @@ namespace Welletec.Pilot.Bim.SDK.ImportSearchSetsSample.Import
 
             if (exchange.Batchtest != null)
             {
-                if (exchange.Batchtest.Selectionsets is NavisWorksExchangeType.Selectionsets selectionSets2)
+                if (exchange.Batchtest.Selectionsets is NavisWorksExchangeType.Selectionsets batchTestSelectionSets)
                 {
-                    if (selectionSets2.Selectionset != null)
-                        foreach (var selectionset in selectionSets2.Selectionset)
+                    if (batchTestSelectionSets.Selectionset != null)
+                        foreach (var selectionset in batchTestSelectionSets.Selectionset)
                         {
                             var searchSet = ParseNSet(selectionset);
                             var searchSetJson = new SearchSetSerializer().SerializeToJson(searchSet.Build());
@@ -135,8 +135,8 @@ namespace Welletec.Pilot.Bim.SDK.ImportSearchSetsSample.Import
                                 .SetAttribute(AttributeNames.SearchRequest, searchSetJson);
                         }
 
-                    if (selectionSets2.Viewfolder != null)
-                        foreach (var viewfolder in selectionSets2.Viewfolder)
+                    if (batchTestSelectionSets.Viewfolder != null)
+                        foreach (var viewfolder in batchTestSelectionSets.Viewfolder)
                         {
                             ParseNFolder(viewfolder, mainDirId);
                         }
@@ -180,9 +180,8 @@ namespace Welletec.Pilot.Bim.SDK.ImportSearchSetsSample.Import
         /// Turns the flat list of conditions into a builder. A condition with the Or flag joins the
         /// one before it with OR; a condition without it joins with AND. Runs of AND conditions and
         /// runs of OR conditions are gathered in separate lists and flushed as groups when the
-        /// operator changes. For example, A, B(Or), C gives the OR group [A, B] first; then C has
-        /// no Or flag, so that group is flushed and [B?]; note B stays pending until the next
-        /// condition decides its side.
+        /// operator changes. For example, A, B(Or), C gives A OR (B AND C): B stays pending until
+        /// C, which has no Or flag, puts it into the AND group beside C.
         /// </summary>
         private IModelSearchSetBuilder ParseNSet(NavisWorksExchangeType.Selectionset set)
         {
