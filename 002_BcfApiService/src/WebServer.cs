@@ -92,7 +92,7 @@ namespace BcfApiService
 	public class WebServer
 	{
 		private readonly string _prefix;
-		private HttpListener _httpSocket = new HttpListener();
+		private HttpListener _listener = new HttpListener();
 
 		/// <summary>
 		/// One route dictionary per HTTP method, indexed by WebServerMethod; a slot stays null
@@ -107,7 +107,7 @@ namespace BcfApiService
 		public WebServer(int port)
 		{
 			_prefix = $"http://localhost:{port}/";
-			_httpSocket.Prefixes.Add(_prefix);
+			_listener.Prefixes.Add(_prefix);
 		}
 
 		public void GetMethod(Regex path, Action<WebServerRequest, WebServerResponse> method)
@@ -122,7 +122,7 @@ namespace BcfApiService
 
 		public void Start()
 		{
-			_httpSocket.Start();
+			_listener.Start();
 			// The accept loop runs on a pool thread so Start returns at once. GetContext blocks
 			// until a request arrives and throws once the listener is stopped, which ends the loop
 			// through the catch.
@@ -130,7 +130,7 @@ namespace BcfApiService
 			{
 				try
 				{
-					while (_httpSocket.IsListening)
+					while (_listener.IsListening)
 					{
 						// Each request is handled on its own pool thread, so handlers run
 						// concurrently.
@@ -151,7 +151,7 @@ namespace BcfApiService
 									break;
 							}
 							action.Invoke(new WebServerRequest(httpContext), new WebServerResponse(httpContext));
-						}, _httpSocket.GetContext());
+						}, _listener.GetContext());
 					}
 				}
 				catch (Exception ex)
@@ -163,8 +163,8 @@ namespace BcfApiService
 
 		public void Stop()
 		{
-			_httpSocket.Stop();
-			_httpSocket.Close();
+			_listener.Stop();
+			_listener.Close();
 		}
 
 		private void AddRoute(int httpMethod, Regex route, Action<WebServerRequest, WebServerResponse> method)
