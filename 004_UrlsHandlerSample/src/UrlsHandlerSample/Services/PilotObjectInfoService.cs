@@ -19,9 +19,7 @@ namespace UrlsHandlerSample.Services
 
             if (serverUrl.StartsWith("https://"))
             {
-                HttpClientHandler httpClientHandler = new HttpClientHandler();
-
-                _serverClient = new HttpPilotClient(httpClientHandler);
+                _serverClient = new HttpPilotClient(new HttpClientHandler());
             }
             else
             {
