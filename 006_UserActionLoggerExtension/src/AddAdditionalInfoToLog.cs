@@ -107,11 +107,10 @@ namespace UserActionLoggerExtension
                 licenseStringBuilder.Append(" by ");
                 licenseStringBuilder.Append(backend.GetPerson(licenseInfo.PersonId).DisplayName);
                 licenseStringBuilder.Append(" at ");
-                var time = licenseInfo.ServerDateTime;
                 // ServerDateTime is converted to the server's local zone and printed with the
                 // short "g" pattern of the current culture, so the text depends on both server
                 // settings.
-                time = time.ToLocalTime();
+                var time = licenseInfo.ServerDateTime.ToLocalTime();
                 licenseStringBuilder.Append(time.ToString("g"));
                 licenseStringBuilder.Append(" from ip: ");
                 licenseStringBuilder.Append(licenseInfo.IpAddress);
@@ -130,8 +129,7 @@ namespace UserActionLoggerExtension
                 filesStringBuilder.Append(" of type name ");
                 filesStringBuilder.Append(backend.GetType(fileInfo.TypeId).Name);
                 filesStringBuilder.Append(" at ");
-                var time = fileInfo.ServerDateTime;
-                time = time.ToLocalTime();
+                var time = fileInfo.ServerDateTime.ToLocalTime();
                 filesStringBuilder.Append(time.ToString("g"));
                 filesStringBuilder.Append(" from ip: ");
                 filesStringBuilder.Append(fileInfo.IpAddress);
@@ -151,8 +149,7 @@ namespace UserActionLoggerExtension
                 snapshotStringBuilder.Append(" from object id ");
                 snapshotStringBuilder.Append(snapshotInfo.ObjectId.ToString());
                 snapshotStringBuilder.Append(" at ");
-                var time = context.ServerDateTime;
-                time = time.ToLocalTime();
+                var time = context.ServerDateTime.ToLocalTime();
                 snapshotStringBuilder.Append(time.ToString("g"));
                 snapshotStringBuilder.Append(" from ip: ");
                 snapshotStringBuilder.Append(context.IpAddress);
@@ -170,8 +167,7 @@ namespace UserActionLoggerExtension
                 authStringBuilder.Append(" with message: ");
                 authStringBuilder.Append(authenticationInfo.Message);
                 authStringBuilder.Append(" at ");
-                var time = authenticationInfo.ServerDateTime;
-                time = time.ToLocalTime();
+                var time = authenticationInfo.ServerDateTime.ToLocalTime();
                 authStringBuilder.Append(time.ToString("g"));
                 authStringBuilder.Append(" from ip: ");
                 authStringBuilder.Append(authenticationInfo.IpAddress);
@@ -187,8 +183,7 @@ namespace UserActionLoggerExtension
                 metadataStringBuilder.Append(" with login ");
                 metadataStringBuilder.Append(metadataInfo.Login);
                 metadataStringBuilder.Append(" at ");
-                var time = metadataInfo.ServerDateTime;
-                time = time.ToLocalTime();
+                var time = metadataInfo.ServerDateTime.ToLocalTime();
                 metadataStringBuilder.Append(time.ToString("g"));
                 metadataStringBuilder.Append(" from ip: ");
                 metadataStringBuilder.Append(metadataInfo.IpAddress);
