@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -143,7 +145,7 @@ namespace Welletec.Pilot.Bim.SDK.ModelStorageSample
         /// When the list is empty, only the lowered header is used, as in "No root elements". If
         /// withCount is false, a single element gets "Element:" with no count.
         /// </summary>
-        private static string GetElementsString(string header, System.Collections.Generic.List<IModelElement> elements, bool withCount = true)
+        private static string GetElementsString(string header, List<IModelElement> elements, bool withCount = true)
         {
             var elementsString = new StringBuilder(elements.Any()
                 ? withCount ? $"{header} ({elements.Count}):\n" : $"{header}:\n"
@@ -160,7 +162,7 @@ namespace Welletec.Pilot.Bim.SDK.ModelStorageSample
         /// Groups the values three per bracket, so [1,2,3,4,5,6] gives "(1,2,3),(4,5,6)"; a last
         /// group of fewer values gets its own bracket, and an empty list gives an empty string.
         /// </summary>
-        private static string GetCoordinatesString(System.Collections.Generic.List<string> coordinates)
+        private static string GetCoordinatesString(List<string> coordinates)
         {
             var coordinatesString = new StringBuilder();
             for (var i = 0; i < coordinates.Count;)
@@ -274,7 +276,7 @@ namespace Welletec.Pilot.Bim.SDK.ModelStorageSample
 
             var modelElement = _modelStorage.LoadElement(element, dtVersion.Value);
             // A null result becomes an empty list, which prints "No element".
-            Messages.ShowMessage(GetElementsString("Element", modelElement != null ? new System.Collections.Generic.List<IModelElement> { modelElement } : new System.Collections.Generic.List<IModelElement>(), false), "Element");
+            Messages.ShowMessage(GetElementsString("Element", modelElement != null ? new List<IModelElement> { modelElement } : new List<IModelElement>(), false), "Element");
         }
 
         private void GetChildElements(CommandParameters parameters)
@@ -372,17 +374,17 @@ namespace Welletec.Pilot.Bim.SDK.ModelStorageSample
             meshDefString.Append("Vertices:\n");
             // InvariantCulture keeps '.' as the decimal separator. A ',' separator would be
             // confused with the commas between values.
-            var vertices = GetCoordinatesString(meshDef.Vertices.Select(v => v.ToString(System.Globalization.CultureInfo.InvariantCulture)).ToList());
+            var vertices = GetCoordinatesString(meshDef.Vertices.Select(v => v.ToString(CultureInfo.InvariantCulture)).ToList());
             meshDefString.Append(vertices + "\n");
             meshDefString.Append("Normals:\n");
-            var normals = GetCoordinatesString(meshDef.Normals.Select(n => n.ToString(System.Globalization.CultureInfo.InvariantCulture)).ToList());
+            var normals = GetCoordinatesString(meshDef.Normals.Select(n => n.ToString(CultureInfo.InvariantCulture)).ToList());
             meshDefString.Append(normals + "\n");
             meshDefString.Append("Indices:\n");
             // Indices and edge indices go through the same grouping in threes as the coordinates.
-            var indices = GetCoordinatesString(meshDef.Indices.Select(i => i.ToString(System.Globalization.CultureInfo.InvariantCulture)).ToList());
+            var indices = GetCoordinatesString(meshDef.Indices.Select(i => i.ToString(CultureInfo.InvariantCulture)).ToList());
             meshDefString.Append(indices + "\n");
             meshDefString.Append("EdgeIndices:\n");
-            var edgeIndices = GetCoordinatesString(meshDef.EdgeIndices.Select(e => e.ToString(System.Globalization.CultureInfo.InvariantCulture)).ToList());
+            var edgeIndices = GetCoordinatesString(meshDef.EdgeIndices.Select(e => e.ToString(CultureInfo.InvariantCulture)).ToList());
             meshDefString.Append(edgeIndices);
 
             Messages.ShowMessage(meshDefString.ToString(), "Mesh definition");
