@@ -175,18 +175,18 @@ namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample
         }
 
         /// <summary>
-        /// PropertyName must hold the property name, then the splitter, then the category name,
+        /// PropertyName must hold the category name, then the splitter, then the property name,
         /// with neither part empty. Otherwise the index into pair fails.
         /// </summary>
         private static IModelSearchExpression ToSearchExpression(ISearchSetExpression expression)
         {
             var pair = expression.PropertyName.Split(new[] {Constants.CATEGORY_NAME_SPLITTER}, StringSplitOptions.RemoveEmptyEntries);
-            var (propertyName, categoryName) = (pair[0], pair[1]);
+            var (categoryName, propertyName) = (pair[0], pair[1]);
             
             // Defined is checked before Kind, so it works for every kind, including DateTime.
             if (expression.Operator == EqualityOperator.Defined)
             {
-                return Property.WithName(categoryName, propertyName)
+                return Property.WithName(propertyName, categoryName)
                     .Defined();
             }
 
@@ -208,15 +208,15 @@ namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample
                     // Text that parses as a Guid is compared against a Guid-typed property. Any
                     // other text is compared as a string.
                     return Guid.TryParse(expression.Expression.ToString(), out var guid)
-                        ? Property.WithName(categoryName, propertyName, PropertyDataType.Guid).EqualTo(guid)
-                        : Property.WithName(categoryName, propertyName).EqualTo(expression.Expression.ToString());
+                        ? Property.WithName(propertyName, categoryName, PropertyDataType.Guid).EqualTo(guid)
+                        : Property.WithName(propertyName, categoryName).EqualTo(expression.Expression.ToString());
                 }
                 
                 case SearchExpressionPropertyKind.Double:
                 {
                     // This parse throws if the value is not a number.
                     var doubleValue = double.Parse(expression.Expression.ToString());
-                    var builder = Property.WithName(categoryName, propertyName, PropertyDataType.Double);
+                    var builder = Property.WithName(propertyName, categoryName, PropertyDataType.Double);
                     switch (expression.Operator)
                     {
                         case EqualityOperator.Equal:

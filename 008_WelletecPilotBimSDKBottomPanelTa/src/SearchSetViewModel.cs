@@ -7,6 +7,7 @@ using Welletec.Pilot.Bim.Search.SDK.ModelProperties;
 using Welletec.Pilot.Bim.Search.SDK.Searchers;
 using Welletec.Pilot.Bim.Search.SDK.Serialization;
 using Welletec.Pilot.Bim.SDK.BottomPanelTabSample.Models;
+using Welletec.Pilot.Bim.SDK.BottomPanelTabSample.Tools;
 using Welletec.Pilot.Bim.SDK.Search;
 
 namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample
@@ -38,7 +39,7 @@ namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample
             // Each entry is "Category###Name". The PropertyName setter finds the property by this
             // prefix and suffix, so the category must stay first and the name last.
             PropertyNames = new ObservableCollection<string>(
-                    _searchService.GetSearchProperties().Select(x => x.CategoryName + "###" + x.Name).OrderBy(y => y)
+                    _searchService.GetSearchProperties().Select(x => x.CategoryName + Constants.CATEGORY_NAME_SPLITTER + x.Name).OrderBy(y => y)
                 );
         }
 
@@ -98,7 +99,7 @@ namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample
                 // First throws if nothing matches, so only entries from PropertyNames should be
                 // assigned.
                 var providerProperty = _searchService.GetSearchProperties()
-                    .First(x => string.Equals(_propertyName, x.CategoryName + "###" + x.Name, StringComparison.OrdinalIgnoreCase));
+                    .First(x => string.Equals(_propertyName, x.CategoryName + Constants.CATEGORY_NAME_SPLITTER + x.Name, StringComparison.OrdinalIgnoreCase));
 
                 switch (providerProperty.DataType)
                 {

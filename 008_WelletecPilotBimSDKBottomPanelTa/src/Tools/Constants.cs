@@ -6,7 +6,7 @@ namespace Welletec.Pilot.Bim.SDK.BottomPanelTabSample.Tools
     public class Constants
     {
         /// <summary>
-        /// Sits between the property name and the category name inside
+        /// Sits between the category name and the property name inside
         /// ISearchSetExpression.PropertyName.
         /// </summary>
         public const string CATEGORY_NAME_SPLITTER = "###";
