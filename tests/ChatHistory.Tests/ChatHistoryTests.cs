@@ -11,7 +11,7 @@ using Xunit;
 
 public class ChatHistoryTests : IDisposable
 {
-    private static readonly Assembly Part009 = Assembly.Load("Part009");
+    private static readonly Assembly ChatHistory = Assembly.Load("ChatHistory");
     private readonly string _data = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
 
     public ChatHistoryTests()
@@ -39,7 +39,7 @@ public class ChatHistoryTests : IDisposable
         using var enter = new AnonymousPipeServerStream(PipeDirection.Out);
         Console.SetIn(new StreamReader(new AnonymousPipeClientStream(PipeDirection.In, enter.ClientSafePipeHandle)));
 
-        var run = Task.Run(() => Part009.EntryPoint!.Invoke(null, new object[] { Array.Empty<string>() }));
+        var run = Task.Run(() => ChatHistory.EntryPoint!.Invoke(null, new object[] { Array.Empty<string>() }));
         for (var i = 0; i < 100 && !output.ToString().Contains("third"); i++)
             await Task.Delay(100);
         await Task.Delay(500);

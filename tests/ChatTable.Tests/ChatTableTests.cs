@@ -21,8 +21,8 @@ public class ChatTableTests : IDisposable
   ""people"": [ { ""id"": 1, ""login"": ""admin"", ""password"": ""admin"", ""displayName"": ""Ann"" },
                 { ""id"": 2, ""login"": ""bob"", ""password"": ""pw"", ""displayName"": ""Bob"" } ],
   ""chats"": [ { ""messages"": [ { ""creatorId"": 1, ""text"": ""first"" }, { ""creatorId"": 2, ""text"": ""second"" } ] } ] }");
-        var part014 = Path.Combine(AppContext.BaseDirectory, "Part014.dll");
-        var start = new ProcessStartInfo("script", $"-qec \"dotnet '{part014}'\" /dev/null")
+        var chatTable = Path.Combine(AppContext.BaseDirectory, "ChatTable.dll");
+        var start = new ProcessStartInfo("script", $"-qec \"dotnet '{chatTable}'\" /dev/null")
         {
             RedirectStandardInput = true,
             RedirectStandardOutput = true,
