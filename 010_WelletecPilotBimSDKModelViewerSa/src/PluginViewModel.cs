@@ -701,9 +701,9 @@ namespace Welletec.Pilot.Bim.SDK.ModelViewerSample
             // byte.TryParse rejects anything outside 0–255, so "256" or "-1" fails and shows the
             // error. All four components must parse, and they are passed to Color in r, g, b, a
             // order.
-            if (byte.TryParse(r, out var argb) && byte.TryParse(g, out var argg) && byte.TryParse(b, out var argbb) && byte.TryParse(a, out var arga))
+            if (byte.TryParse(r, out var red) && byte.TryParse(g, out var green) && byte.TryParse(b, out var blue) && byte.TryParse(a, out var alpha))
             {
-                return new Color(argb, argg, argbb, arga);
+                return new Color(red, green, blue, alpha);
             }
             Messages.ShowErrorMessage("Invalid color components (should be 0 - 255)");
             return null;
