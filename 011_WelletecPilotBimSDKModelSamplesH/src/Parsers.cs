@@ -47,11 +47,11 @@ namespace Welletec.Pilot.Bim.SDK.ModelSamplesHelpers
         /// </summary>
         public static IMeshDefinitionId GetMeshDefinition(string id, string modelPartId)
         {
-            if (Guid.TryParse(id, out var elementId))
+            if (Guid.TryParse(id, out var meshId))
             {
                 if (Guid.TryParse(modelPartId, out var meshModelPartId))
                 {
-                    return new MeshDefinitionId(elementId, meshModelPartId);
+                    return new MeshDefinitionId(meshId, meshModelPartId);
                 }
                 else
                 {
