@@ -14,12 +14,12 @@ namespace PilotShare.Server.Models
 
         public static string GetStoragePath(System.Guid fileId, string archiveRootFolder)
         {
-            var s = fileId.ToString();
+            var id = fileId.ToString();
             var path = Path.Combine(
             archiveRootFolder,
             Path.Combine(
                 Path.Combine(
-                    Path.Combine(s[0].ToString(), s[1].ToString()), s[2].ToString()), s[3].ToString()));
+                    Path.Combine(id[0].ToString(), id[1].ToString()), id[2].ToString()), id[3].ToString()));
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
             return Path.Combine(path, fileId.ToString());

@@ -8,8 +8,7 @@ namespace PilotShare.Server.Models
         {
             var remoteServices = new RemoteServices();
             var fileArchiveApi = remoteServices.GetFileArchiveApi();
-            var chunk = fileArchiveApi.GetFileChunk(fileId, 0, (int) size);
-            return chunk;
+            return fileArchiveApi.GetFileChunk(fileId, 0, (int) size);
         }
         
     }

@@ -11,26 +11,22 @@ namespace PilotShare.Server.Models
     {
         public async Task<byte[]> LoadFilesAsync(Guid linkId, string password)
         {
-            var vendor = $"{DirectoryProvider.GetVendorTempDirectory()}";
+            var path = DirectoryProvider.GetVendorTempDirectory();
 
             var linkDefinition = await new LinkTask().LoadDefinitionAsync(linkId) ?? throw new KeyNotFoundException($"Link {linkId} not found");
             if (linkDefinition.PasswordProtected && linkDefinition.Password != password)
                 throw new UnauthorizedAccessException("Wrong password");
 
-            var path = vendor;
-
-            var content = ZipHelper.CreateZip(Get(linkDefinition, path));
-
-            return content;
+            return ZipHelper.CreateZip(GetItems(linkDefinition, path));
         }
 
 
-        private IEnumerable<PilotShare.Core.Item> Get(LinkDefinition definition, string path)
+        private IEnumerable<Item> GetItems(LinkDefinition definition, string path)
         {
-            foreach (var f in definition.VersionFiles)
+            foreach (var file in definition.VersionFiles)
             {
-                var zipEntryName = $"{f.ObjectId}/{f.FileSnapshotId}/{f.ObjectName}/{f.FileSnapshotName}";
-                yield return new Item {Content = f.Stream(path), Path = zipEntryName};
+                var zipEntryName = $"{file.ObjectId}/{file.FileSnapshotId}/{file.ObjectName}/{file.FileSnapshotName}";
+                yield return new Item {Content = file.Stream(path), Path = zipEntryName};
             }
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Text.Json;
 using PilotShare.Core;
 
 namespace PilotShare.Server.Models
@@ -9,14 +8,14 @@ namespace PilotShare.Server.Models
     {
         public static string FileSize(this LinkDefinition linkDefinition)
         {
-            var s = 0L;
-            linkDefinition.VersionFiles.ToList().ForEach(file => s += file.Size);
+            var size = 0L;
+            linkDefinition.VersionFiles.ToList().ForEach(file => size += file.Size);
 
-            var measure = s > 1024 * 1024 ? "MB" : "KB";
+            var measure = size > 1024 * 1024 ? "MB" : "KB";
 
-            return s > 1024 * 1024
-                ? $"{Math.Round(((double) s / 1024) / 1024, 2, MidpointRounding.AwayFromZero)} {measure}"
-                : $"{Math.Round((double) s / 1024, 2, MidpointRounding.AwayFromZero)} {measure}";
+            return size > 1024 * 1024
+                ? $"{Math.Round(((double) size / 1024) / 1024, 2, MidpointRounding.AwayFromZero)} {measure}"
+                : $"{Math.Round((double) size / 1024, 2, MidpointRounding.AwayFromZero)} {measure}";
         }
     }
 }

@@ -31,12 +31,11 @@ namespace PilotShare.Server.Models
             {
                 wrapper.Connect();
                 var linkDefinitionXmlObject = wrapper.OpenDatabase().LoadObject(linkDefinitionId);
-                var linkDefinitionXml = linkDefinitionXmlObject.Files.Single(_ => String.Equals(_.Name,
+                var linkDefinitionXml = linkDefinitionXmlObject.Files.Single(file => String.Equals(file.Name,
                     FileProvider.LinkFileName, StringComparison.OrdinalIgnoreCase));
                 var bytes = fileRegistry.GetArchive(FileProvider.PeopleLinkUid).Download(linkDefinitionXml.Id, 0,
                     (int) linkDefinitionXml.Size);
-                return
-                    LinkDefinition.DeserializeAsync(bytes);
+                return LinkDefinition.DeserializeAsync(bytes);
             }
         }
     }

@@ -18,9 +18,7 @@ namespace PilotShare.Server.Models
             {
                 using (var sr = new StreamReader(response.GetResponseStream()))
                 {
-                    var res = sr.ReadToEnd();
-
-                    return res;
+                    return sr.ReadToEnd();
                 }
 
             }
