@@ -19,10 +19,10 @@ namespace Pilot.Xps.Entities
             }
         }
 
-        public static byte[] Serialize(IList<XpsDigitalSignature> ds)
+        public static byte[] Serialize(IList<XpsDigitalSignature> signatures)
         {
             // Default settings with no type name handling, so the binder is not used on this path.
-            var result = JsonConvert.SerializeObject(ds);
+            var result = JsonConvert.SerializeObject(signatures);
             return Encoding.UTF8.GetBytes(result);
         }
 
