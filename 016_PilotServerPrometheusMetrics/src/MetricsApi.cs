@@ -63,7 +63,7 @@ namespace PilotServer.PrometheusMetrics
         private static readonly Gauge RedisConnectionLostCount = Metrics
             .CreateGauge("pilot_redis_connection_lost_count", " Число потерть соединения с редис");
 
-        private const string STATE_CHHANGED_REASON_REDIS_CONNECTION_LOST = "Redis connection lost";
+        private const string STATE_CHANGED_REASON_REDIS_CONNECTION_LOST = "Redis connection lost";
         
         [ImportingConstructor]
         public MetricsApi(IMetricsEvents events)
@@ -79,7 +79,7 @@ namespace PilotServer.PrometheusMetrics
             metricServer.Start();
             
             // Will configure and start .NET runtime metrics collection.
-            var collector = DotNetRuntimeStatsBuilder
+            DotNetRuntimeStatsBuilder
                 .Customize()
                 .WithExceptionStats(CaptureLevel.Counters)
                 .WithThreadPoolStats(CaptureLevel.Counters)
@@ -96,7 +96,7 @@ namespace PilotServer.PrometheusMetrics
             events.DatabaseStateChanged += OnDatabaseStateChanged;
             events.MessagesQueuedForIndex += OnMessagesQueuedForIndex;
             events.MessagesIndexed += OnMessagesIndexed;
-            events.ChangesetsQueuedForIndex += OnChangesetsQueuedForIndexChanged;
+            events.ChangesetsQueuedForIndex += OnChangesetsQueuedForIndex;
             events.ChangesetsIndexed += OnChangesetsIndexed;
             // Set last, so a constructor that throws before here leaves the guard open for another
             // attempt.
@@ -111,7 +111,7 @@ namespace PilotServer.PrometheusMetrics
             ChangesetsIndexTasksCount.Set(e.QueuedTasksCount);
         }
 
-        private void OnChangesetsQueuedForIndexChanged(object sender, ChangesetQueuedEventArgs e)
+        private void OnChangesetsQueuedForIndex(object sender, ChangesetQueuedEventArgs e)
         {
             _changesetsIndexQueueState.OnQueued(e.ChangedChangesCount);
             ChangesetsIndexTasksCount.Set(e.QueuedTasksCount);
@@ -133,7 +133,7 @@ namespace PilotServer.PrometheusMetrics
         {
             // Counts only Redis losses, matched by exact reason text; any other inconsistency or
             // wording is ignored.
-            if (e.DatabaseState == DatabaseState.Inconsistent && e.Reason == STATE_CHHANGED_REASON_REDIS_CONNECTION_LOST)
+            if (e.DatabaseState == DatabaseState.Inconsistent && e.Reason == STATE_CHANGED_REASON_REDIS_CONNECTION_LOST)
                 RedisConnectionLostCount.Inc();
         }
 
@@ -194,9 +194,9 @@ namespace PilotServer.PrometheusMetrics
             
             // A successful take clears that login from the product's refused set, lowering the
             // error gauge; the gauge is rewritten only when something was actually removed.
-            if (_failedToConsumeLicenseByProduct.TryGetValue(e.LicenseType, out var licenses)
-                && licenses.TryRemove(e.Login))
-                ConsumeLicenseErrorsCount.WithLabels(productLabelValue).Set(licenses.Count());
+            if (_failedToConsumeLicenseByProduct.TryGetValue(e.LicenseType, out var refusedLogins)
+                && refusedLogins.TryRemove(e.Login))
+                ConsumeLicenseErrorsCount.WithLabels(productLabelValue).Set(refusedLogins.Count());
         }
         
         private void OnLicenseReleased(object sender, LicenseEventArgs e)
@@ -212,9 +212,9 @@ namespace PilotServer.PrometheusMetrics
                 return;
             // The refused set holds distinct logins, so repeated failures by one login count once.
             // Example: two failures by one user and one by another give 2.
-            var licenses = _failedToConsumeLicenseByProduct.GetOrAdd(e.LicenseType, _ => new ConcurrentHashSet<string>());
-            if (licenses.Add(e.Login))
-                ConsumeLicenseErrorsCount.WithLabels(productLabelValue).Set(licenses.Count());
+            var refusedLogins = _failedToConsumeLicenseByProduct.GetOrAdd(e.LicenseType, _ => new ConcurrentHashSet<string>());
+            if (refusedLogins.Add(e.Login))
+                ConsumeLicenseErrorsCount.WithLabels(productLabelValue).Set(refusedLogins.Count());
         }
     }
 }
