@@ -190,16 +190,15 @@ namespace ReassignedApprovalTaskDeadline
         /// null conversion result yields an empty dictionary, and a duplicate key cannot occur
         /// since JSON object keys are read into a dictionary first.
         /// </summary>
-        public static Dictionary<string, List<V>> GetSetOf<V>(object var)
+        public static Dictionary<string, List<V>> GetSetOf<V>(object value)
         {
-            var localDictionary = (JObject.FromObject(var) as JToken).ToObject<Dictionary<string, object>>();
+            var localDictionary = JObject.FromObject(value).ToObject<Dictionary<string, object>>();
             var res = new Dictionary<string, List<V>>();
             if (localDictionary != null)
             {
                 foreach (var key in localDictionary.Keys)
                 {
-                    var array = (JArray.FromObject(localDictionary[key]) as JToken).ToObject<List<V>>();
-                    res.Add(key, array);
+                    res.Add(key, JArray.FromObject(localDictionary[key]).ToObject<List<V>>());
                 }
             }
 
